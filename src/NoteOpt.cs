@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Serializable; both strings are null in a default instance.
+/// </summary>
+[Serializable]
+public struct NoteOpt 
+{
+	public string AkorNota;
+	public string NotaAcc;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Pima : MonoBehaviour {
+	
+	public Arpej[] Pim;
+	
+	public Pima ()
+	{
+	
+	}
+}	

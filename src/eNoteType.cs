@@ -1,0 +1,9 @@
+/// <summary>
+/// Later members follow on, so DoReMi_Si is 1 and DoReMi_Ti is 2.
+/// </summary>
+public enum eNoteType 
+{
+	CDE = 0,
+	DoReMi_Si,
+	DoReMi_Ti
+}

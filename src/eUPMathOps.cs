@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Numbered from 0, so Set is the default value.
+/// </summary>
+public enum eUPMathOps
+{
+	Set,
+	Add,
+	Multiply
+}
