@@ -2,13 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine; 
 
-[Serializable]
-public class sTutorial {
-	public string Image;
-	public string Info;
-	public string Text;
-}
-
 public class AppConfig : MonoBehaviour {
 
     public static AppConfig inst = null;

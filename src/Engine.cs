@@ -808,7 +808,7 @@ public class Engine : MonoBehaviour
                 // The scroll waits 0.14 s, and a chord at x = -20 scrolls to 20 × 0.25 - 1 = 4.
                 PGTaskManager.inst.TimedMethod(0.14f, () =>
                 {
-                    scroll.MoveToPosition(Mathf.Abs(MenuManager.inst.TimelineChrds[ID].transform.localPosition.x * 0.25f) - 1f);
+                    MenuManager.inst.MoveToPosition(Mathf.Abs(MenuManager.inst.TimelineChrds[ID].transform.localPosition.x * 0.25f) - 1f);
                 });
             }
         }

@@ -815,9 +815,3 @@ public class PGFileManager : MonoBehaviour
 	
 
 }
-
-public enum eSongItemOwner
-{
-    MySongs,
-    Examples
-}

@@ -20,7 +20,7 @@ public class PGMessageBoxManager : MonoBehaviour {
         inst = null;
     }
 
-    public void ShowMessage(string Title, string Body, bool ShowOK, bool ShowCancel, bool ShowClose = true, string OKCaption = "OK", string CancelCaption = "Cancel", System.Action OKAction = null, System.Action CancelAction = null) {
+    public void ShowMessage(string Title, string Body, bool ShowOK = true, bool ShowCancel = false, bool ShowClose = true, string OKCaption = "OK", string CancelCaption = "Cancel", System.Action OKAction = null, System.Action CancelAction = null) {
 
         msgbox.Setup(Title, Body, ShowOK, ShowCancel, ShowClose, OKCaption, CancelCaption, OKAction, CancelAction);
 

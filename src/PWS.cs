@@ -461,7 +461,7 @@ public static class PGTextureExtension
         return path;
     }
 
-    public static bool CheckTextureIsCached(string key)
+    public static bool CheckTextureIsCached(this string key)
     {
         var path = Path.Combine(Application.persistentDataPath, key + ".png");
         return File.Exists(path);

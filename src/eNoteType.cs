@@ -3,7 +3,7 @@
 /// </summary>
 public enum eNoteType 
 {
-	CDE = 0,
+	CDEFGAB = 0,
 	DoReMi_Si,
 	DoReMi_Ti
 }

@@ -1,0 +1,54 @@
+// Stand-in for 2D Toolkit's UI (tk2dUIItem, tk2dUIManager, scrollable area, scrollbar, progress bar, layout).
+using System;
+using UnityEngine;
+
+public class tk2dUIBaseItemControl : MonoBehaviour
+{
+    public static void ChangeGameObjectActiveState(GameObject go, bool isActive) { go.SetActive(isActive); }
+    public static void ChangeGameObjectActiveStateWithNullCheck(GameObject go, bool isActive) { if (go != null) go.SetActive(isActive); }
+}
+
+public class tk2dUIItem : MonoBehaviour
+{
+    public GameObject sendMessageTarget;
+    public event Action OnClick;
+}
+
+public class tk2dUILayout : MonoBehaviour
+{
+    public event Action<Vector3, Vector3> OnReshape;
+}
+
+public class tk2dUIManager : MonoBehaviour
+{
+    static tk2dUIManager instance;
+    public static tk2dUIManager Instance
+    {
+        get
+        {
+            if (instance == null) instance = new GameObject("tk2dUIManager").AddComponent<tk2dUIManager>();
+            return instance;
+        }
+    }
+    public static tk2dUIManager Instance__NoCreate { get { return instance; } }
+    public tk2dUIItem PressedUIItem;
+    public event Action OnInputUpdate;
+    public event Action OnAnyPress;
+}
+
+public class tk2dUIScrollableArea : MonoBehaviour
+{
+    public float Value, ContentLength, VisibleAreaLength;
+    public bool isSwipeScrollingInProgress;
+    public GameObject contentContainer;
+}
+
+public class tk2dUIScrollbar : MonoBehaviour
+{
+    public float Value;
+}
+
+public class tk2dUIProgressBar : MonoBehaviour
+{
+    public float Value;
+}
