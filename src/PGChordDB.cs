@@ -265,16 +265,24 @@ public class PGChordDB : MonoBehaviour
             }
         }
 
-        if (isBarre)
-        { 
-            ShowBarre(barre);
+        foreach (var b in barre)
+        {
+            startBarreString = sFpArray.FindIndex( f=> f.Finger == b.Finger);
+            endBarreString = sFpArray.FindLastIndex( f=> f.Finger == b.Finger);
+            startBarreFret = sFpArray[startBarreString].Fret;
+            showingBarre.Add(new sBarreDef{ barreID = barreShowIndex++, firstFret = firstFret, fret = startBarreFret, start = startBarreString, end = endBarreString, fingerID = b.Finger});
         }
+        ShowBarre(showingBarre);
 
 
     }
 
-    void ShowBarre(List<sBarre> barre)
+    void ShowBarre(List<sBarreDef> barre)
     {
+        BarreGO.SetActive(barre.Count > 0);
+        Barre1.gameObject.SetActive(barre.Count > 0);
+        Barre2.gameObject.SetActive(barre.Count > 1);
+        barre.PGEach( b=> (b.barreID == 1 ? Barre1 : Barre2).ShowBarre(b.firstFret, b.fret, b.start, b.end, b.fingerID));
     }
 
 
