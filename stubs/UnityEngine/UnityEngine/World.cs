@@ -28,9 +28,16 @@ namespace UnityEngine
 
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
-        /// <summary>Forgets every object, scene, timer, preference cache and input: a fresh world.</summary>
+        /// <summary>Every object, in the order it was made, prefabs included.</summary>
+        public static IEnumerable<GameObject> AllObjects { get { return objects.ToArray(); } }
+
+        /// <summary>Keeps an object tree outside the scene, as a prefab: it never wakes, and its clones are active scene objects.</summary>
+        public static void KeepAsPrefab(GameObject go) { go.asset = true; }
+
+        /// <summary>Forgets every object (they compare equal to null from now on), scene, timer, preference cache and input: a fresh world.</summary>
         public static void Reset()
         {
+            foreach (GameObject g in objects) { g.destroyed = true; g.components.ForEach(c => c.destroyed = true); }
             objects.Clear(); invokes.Clear(); coroutines.Clear(); doomed.Clear(); scenes.Clear(); Errors.Clear();
             pendingLevel = null; LoadedLevel = null; QuitRequested = false; asleep = null;
             Time.Reset();
