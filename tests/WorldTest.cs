@@ -17,7 +17,7 @@ public abstract class WorldTest : IDisposable
         World.Reset();
     }
 
-    public void Dispose()
+    public virtual void Dispose()
     {
         World.Reset();
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", null);

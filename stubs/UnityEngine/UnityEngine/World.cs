@@ -208,6 +208,7 @@ namespace UnityEngine
         {
             if (ReferenceEquals(o, null) || o.destroyed) return;
             GameObject go = o as GameObject;
+            if (!(o is Component) && go == null) { o.destroyed = true; return; }
             if (go == null)
             {
                 Component c = (Component)o;

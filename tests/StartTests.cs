@@ -1,0 +1,23 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests : SceneTest
+{
+    [Fact]
+    public void Start_SplashLoadsMainThatShowsTheMenuWithExample16AfterTheIntro()
+    {
+        Server();
+        Start(8);
+
+        Assert.Equal("Main", World.LoadedLevel);
+        Assert.Equal(new[] { "C", "G", "Am", "F" }, MenuManager.inst.TimelineChrds.Select(m => m.ChrdName.text));
+        Assert.Equal(25, MenuManager.inst.Lessons.Count);
+        Assert.True(PGChordDB.inst.Chords.ContainsKey("C"));
+        Assert.True(Directory.Exists(Path.Combine(DataPath, "MySongs")));
+        Assert.False(GameObject.Find("Logo"));
+        Assert.Equal("Menu", GameObject.Find("MenuTitle").GetComponent<TMPro.TextMeshPro>().text);
+        Assert.Empty(World.Errors);
+    }
+}
