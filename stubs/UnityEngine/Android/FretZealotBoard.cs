@@ -47,8 +47,8 @@ namespace UnityEngine
             string disk = Environment.GetEnvironmentVariable("ANDROID_DISK_PERMISSION");
             switch (method)
             {
-                case "isBluetoothOn":
-                case "isLocationEnabled": return true;
+                case "isBluetoothOn": return Environment.GetEnvironmentVariable("FZ_BLUETOOTH") != "off";
+                case "isLocationEnabled": return Environment.GetEnvironmentVariable("FZ_LOCATION") != "off";
                 case "isConnected": return Connected != null;
                 case "isDiskPermissionReq": return disk == "ask" || disk == "deny";
                 case "DiskWrite": Answer(1, "cbAndroidDiskWrite", disk == "deny" ? "NO" : "OK"); return null;

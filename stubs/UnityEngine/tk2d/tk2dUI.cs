@@ -45,7 +45,20 @@ public class tk2dUIScrollableArea : MonoBehaviour
 
 public class tk2dUIScrollbar : MonoBehaviour
 {
-    public float Value;
+    public GameObject SendMessageTarget;
+    public string SendMessageOnScrollMethodName = "";
+    float value;
+    /// <summary>A new value is reported to SendMessageTarget, as a drag of the bar does.</summary>
+    public float Value
+    {
+        get { return value; }
+        set
+        {
+            if (this.value == value) return;
+            this.value = value;
+            if (SendMessageTarget != null && SendMessageOnScrollMethodName.Length > 0) SendMessageTarget.SendMessage(SendMessageOnScrollMethodName, this);
+        }
+    }
 }
 
 public class tk2dUIProgressBar : MonoBehaviour
