@@ -7,6 +7,7 @@ public static partial class Scenes
     static MenuManager menu;
     static Engine engine;
     static PGLocalization language;
+    static Camera uiCamera;
     static readonly List<PGTMProLocaleHelper> locales = new List<PGTMProLocaleHelper>();
 
     /// <summary>A label whose text follows the chosen language.</summary>
@@ -24,8 +25,9 @@ public static partial class Scenes
     static void Core()
     {
         locales.Clear();
+        uiCamera = Add<Camera>("UICamera");
+        uiCamera.gameObject.AddComponent<PGPostRenderCaller>();
         Camera kamer = Add<Camera>("MainCamera");
-        kamer.gameObject.AddComponent<PGPostRenderCaller>();
         Camera kamerSag = Add<Camera>("RightCamera");
         foreach (Camera c in new[] { kamer, kamerSag })
         {
@@ -39,7 +41,8 @@ public static partial class Scenes
         engine.Muting = new[] { new Mute { animName = "Mute", Ses1 = new AudioClip { name = "Mute1" }, Ses2 = new AudioClip { name = "Mute2" }, Ses3 = new AudioClip { name = "Mute3" },
             Ses4 = new AudioClip { name = "Mute4" }, Ses5 = new AudioClip { name = "Mute5" }, Ses6 = new AudioClip { name = "Mute6" } } };
         engine.TimeSes = Many<AudioSource>("TimeSes", 12, engine);
-        engine.TekCol = Many<BoxCollider>("TekCol", 6, engine);
+        // The six strings, from the low one, each sounding its pair of TimeSes when the pick (tag Not) crosses it; kept away from the timeline.
+        engine.TekCol = Many<BoxCollider>("TekCol", 6, engine, (c, i) => { c.transform.localPosition = new Vector3(0, -20, i * 0.1f); c.gameObject.AddComponent<Play>().Tel = 2 * i; });
         engine.Anim = Add<Animation>("HandAnim", engine);
         engine.SagAnim = Add<Animation>("PickHandAnim", engine);
         engine.Name = Label("ChordName", engine);
@@ -62,7 +65,7 @@ public static partial class Scenes
         chart.Not = Many<Score>("StaffNote", 6, chart, (s, i) => s.Ac = Label("StaffNoteAcc" + i, s));
         chart.Ciz = Many<Ekciz>("LedgerLine", 4, chart);
         chart.Fing = Many<ChartFing>("ChartFinger", 4, chart);
-        chart.Bos = Many<ChartBos>("ChartString", 6, chart, (b, i) => b.Sig = Label("ChartStringMark" + i, b));
+        chart.Bos = Many<ChartBos>("ChartString", 6, chart, (b, i) => { b.Sig = Label("ChartStringMark" + i, b); b.xVal = new[] { 0.878f, 0.528f, 0.178f, -0.178f, -0.528f, -0.878f }[i]; });
         chart.Fret = Add<ChartPerd>("ChartFret", chart);
         chart.Fret.Fr = Label("ChartFretNumber", chart.Fret);
         chart.Barr = Add<Barre>("ChartBarre", chart);
@@ -116,6 +119,7 @@ public static partial class Scenes
             t.fr = true;
             Localized("ToggleCaption" + i, t, keys[i]);
             t.Icon1 = new[] { Obj("Toggle" + i + "Off", t), Obj("Toggle" + i + "On", t, false) };
+            if (i == 1) { t.isText = true; t.Yazi = new[] { "C D E", "Do Re Mi (Si)", "Do Re Mi (Ti)" }; t.Konu = Label("Toggle1Text", t); }
         });
         settings.darkModeRef = Add<DarkMode>("DarkMode", settings);
         settings.darkModeRef.TxtMesh = new[] { menu.Guide, engine.Name };

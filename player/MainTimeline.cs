@@ -19,6 +19,15 @@ public static partial class Scenes
     static readonly string[] wheelRoots = { "C", "C{", "D", "D{", "E", "F", "F{", "G", "G{", "A", "A{", "B" };
     static readonly string[] wheelTypes = { "", "m", "7", "m7", "maj7", "sus4", "sus2", "7sus4" };
 
+    /// <summary>A pattern step's box, for the playhead to hit.</summary>
+    static Component Step(Component s)
+    {
+        BoxCollider box = s.gameObject.AddComponent<BoxCollider>();
+        box.center = new Vector3(0.3f, 0, 0);
+        box.size = new Vector3(0.2f, 1, 1);
+        return s;
+    }
+
     /// <summary>The timeline with its playhead, insert marker, chord and rhythm prefabs, the pattern engines and buttons, the note wheel and the groups.</summary>
     static void Timeline()
     {
@@ -28,6 +37,22 @@ public static partial class Scenes
         menu.Content = Obj("TimelineContent", menu.Scroll).transform;
         menu.Scroll.contentContainer = menu.Content.gameObject;
         engine.scroll = menu.Scroll;
+
+        // The pattern: a bar is 8 units (Hareket's speed), one step an eighth. A step's box sits just
+        // after the chord block's box, so the chord is set before its first stroke; the end of the bar
+        // shifts the pattern on by Mes or ends a single chord's play. Made before the playhead, so an
+        // arpeggio step (tag Not) sets its finger before the playhead's PlayArp plucks it.
+        menu.StArPar = Obj("PatternParent", menu.Content).transform;
+        menu.Strum = Obj("StrumSteps", menu.StArPar).transform;
+        menu.StrYon = Many<StrumYon>("StrumStep", 8, menu.Strum, (s, i) => { s.Sira = i + 1; s.transform.localPosition = new Vector3(i, 0, 0); Step(s); });
+        menu.Arpejs = Obj("ArpeggioSteps", menu.StArPar, false).transform;
+        menu.ArpYon = Many<Arpej>("ArpeggioStep", 8, menu.Arpejs, (a, i) => { a.Sira = i + 1; a.transform.localPosition = new Vector3(i, 0, 0); Step(a).tag = "Not"; });
+        menu.ArpHarf = Add<Pima>("ArpeggioFingers", menu.Arpejs);
+        menu.ArpHarf.Pim = menu.ArpYon;
+        RhytZipla bar = Add<RhytZipla>("PatternEnd", menu.StArPar);
+        bar.transform.localPosition = new Vector3(8, 0, 0);
+        bar.Pattern = menu.StArPar;
+        bar.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.2f, 1, 1);
 
         Hareket tl = Add<Hareket>("Playhead", menu.Content);
         menu.Tl = tl;
@@ -40,6 +65,7 @@ public static partial class Scenes
         head.isTrigger = true;
         head.size = new Vector3(0.1f, 1, 1);
         tl.tag = "Col";
+        tl.gameObject.AddComponent<PlayArp>();
 
         menu.Insert = Add<InsertBut>("InsertMarker", menu.Content);
         menu.Insert.Tk = menu.Kamer;
@@ -51,16 +77,10 @@ public static partial class Scenes
         menu.NotSil = Obj("DeleteChordButton", menu.Content).transform;
         menu.EndPoint = Add<StopLoop>("TimelineEnd", menu.Content).transform;
         menu.EndPoint.GetComponent<StopLoop>().Har = tl;
-        menu.EndPoint.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.1f, 1, 1);
+        menu.EndPoint.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.1f, 1, 2);
         menu.EndPoint.tag = "End";
+        menu.EndPoint.gameObject.AddComponent<Durdur>();
 
-        menu.StArPar = Obj("PatternParent", menu.Content).transform;
-        menu.Strum = Obj("StrumSteps", menu.StArPar).transform;
-        menu.StrYon = Many<StrumYon>("StrumStep", 8, menu.Strum, (s, i) => { s.Sira = i + 1; s.transform.localPosition = new Vector3(i, 0, 0); });
-        menu.Arpejs = Obj("ArpeggioSteps", menu.StArPar, false).transform;
-        menu.ArpYon = Many<Arpej>("ArpeggioStep", 8, menu.Arpejs, (a, i) => { a.Sira = i + 1; a.transform.localPosition = new Vector3(i, 0, 0); });
-        menu.ArpHarf = Add<Pima>("ArpeggioFingers", menu.Arpejs);
-        menu.ArpHarf.Pim = menu.ArpYon;
 
         menu.Se = Add<StrumEngine>("StrumEngine", menu);
         menu.Se.StrSec = Many<ButStrEditor>("StrumPattern", strums.Length, menu.Se, (b, i) =>

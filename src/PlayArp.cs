@@ -14,7 +14,7 @@ public class PlayArp : MonoBehaviour
             Engine.inst.ArpCaldir();
             if(MenuManager.inst.StrGuidOn)
             {           
-                MenuManager.inst.Guide.text = MenuManager.inst.Pattern.SetHighlight("#fead00", MenuManager.inst.ArpSir);
+                MenuManager.inst.Guide.text = MenuManager.inst.Pattern.SetHighlight("#fead00", MenuManager.inst.ArpSir - 1);
             }
 			if(MenuManager.inst.ff && !MenuManager.inst.isLoop )
 			{

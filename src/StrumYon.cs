@@ -84,7 +84,7 @@ public class StrumYon : MonoBehaviour {
         // The guide highlight runs for every type, including the skipped ones.
         if (MenuManager.inst.StrGuidOn) {
             MenuManager.inst.Guide.text = MenuManager.inst.Pattern.SetHighlight("#fead00"
-            , Sira);
+            , Sira - 1);
         }
 
         // Sira 1 marks the start of the pattern, which re-arms Ahazir so toggle buttons respond
