@@ -11,10 +11,11 @@ public static partial class Scenes
         menu.HedKil = new KilAc[26];
         for (int i = 0; i < 26; i++)
         {
-            KilAc k = Add<KilAc>("Lock" + i, menu.SinSayf.transform, false);
+            KilAc k = Add<KilAc>("Lock" + i, menu.SinSayf.transform, i < 25);
             k.KilID = i;
             k.isSinav = i < 25;
             k.isDiploma = i == 25;
+            k.Acik = i == 25;
             k.SinavID = i + 1;
             k.SSayi = 10;
             k.EnazGerek = i < 8 ? 6 : i < 16 ? 7 : i < 24 ? 8 : 10;
@@ -45,7 +46,11 @@ public static partial class Scenes
         Localized("DiplomaTitle", menu.DiplomPage.transform, "DIPLOMA");
         menu.tmDiplomaDate = Label("DiplomaDate", menu.DiplomPage.transform);
         PGDiplomaManager diploma = Add<PGDiplomaManager>("PGDiplomaManager", menu.DiplomPage.transform);
-        diploma.tkCam = menu.Kamer;
+        diploma.tkCam = uiCamera;
+        diploma.TLeft = Obj("DiplomaTopLeft", diploma).transform;
+        diploma.TLeft.localPosition = new Vector3(-300, 200, 0);
+        diploma.BRight = Obj("DiplomaBottomRight", diploma).transform;
+        diploma.BRight.localPosition = new Vector3(300, -200, 0);
         diploma.inputText = TextInput("DiplomaName", diploma);
     }
 
