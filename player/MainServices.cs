@@ -36,6 +36,7 @@ public static partial class Scenes
         box.tmCancelButton = Label("MessageCancelText", box.goCancelButton.transform);
         box.goCloseButton = Obj("MessageClose", box);
         boxes.msgbox = box;
+        Closes(box.gameObject, boxes.Button_Cancel);
     }
 
     /// <summary>An inactive window with one line of text.</summary>
