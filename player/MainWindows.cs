@@ -31,6 +31,13 @@ public static partial class Scenes
         GameObject tutorial = Prefab("TutorialItem");
         tutorial.AddComponent<TutorialItem>().tutName = Label("TutorialItemName", tutorial.transform);
         engine.pfTutorialItem = tutorial;
+        menu.Triads = Obj("TriadsInfo", menu, false);
+        menu.Sevenths = Obj("SeventhsInfo", menu, false);
+        menu.StrumsInfo = Obj("StrumsInfo", menu, false);
+        Badge badge = Add<Badge>("AppBadge", menu.OurApps.transform);
+        badge.AndrBadge = Obj("AppBadgeAndroid", badge, false);
+        badge.iosBadge = Obj("AppBadgeIOS", badge);
+        badge.GPlayBundleID = "com.example.guitarlessons";
         Closes(menu.OurApps, menu.CloseOurApps);
         Closes(menu.MusWeLove, menu.CloseMusWeLove);
         Closes(engine.AboutWindows, () => engine.AboutWindows.SetActive(false));
@@ -42,11 +49,17 @@ public static partial class Scenes
         dot.AddComponent<PGDot>().sprite = Add<tk2dSprite>("PageDotSprite", dot.transform);
         dots.pfItem = dot;
         dots.ContainerParent = dots.transform;
+        dots.Color_DotNormal = new Color32(128, 128, 128, 255);
+        dots.Color_DotActive = new Color32(255, 195, 68, 255);
         PGNavIndicator nav = Add<PGNavIndicator>("PGNavIndicator");
         for (int i = 0; i < 3; i++) nav.NavItems.Add(Add<PGNavIndicatorItem>("NavDot" + i, nav));
 
-        PGMidiJsonManager midi = Add<PGMidiJsonManager>("PGMidiJsonManager", null, false);
+        PGMidiJsonManager midi = Add<PGMidiJsonManager>("PGMidiJsonManager");
         midi.Container = Obj("MidiNotes", midi).transform;
+        midi.speedSlider = Add<tk2dUIScrollbar>("MidiSpeedSlider", midi);
+        midi.speedSlider.SendMessageTarget = midi.gameObject;
+        midi.speedSlider.SendMessageOnScrollMethodName = "Editor_SpeedOnChange";
+        midi.tmSpeed = Label("MidiSpeed", midi);
         GameObject note = Prefab("MidiNote");
         PGMidiNoteBehaviour n = note.AddComponent<PGMidiNoteBehaviour>();
         n.sprite = Add<tk2dSprite>("MidiNoteSprite", note.transform);
