@@ -6,6 +6,7 @@ public static partial class Scenes
     /// <summary>The singletons that the rest reads in Awake: tasks, time, server, analytics, settings of the platform, language, windows, message box.</summary>
     static void Services()
     {
+        Add<tk2dUIManager>("tk2dUIManager");
         Add<PGTaskManager>("PGTaskManager");
         Add<PGTimeManager>("PGTimeManager");
         Add<PGWindowManager>("PGWindowManager");

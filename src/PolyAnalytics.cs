@@ -169,6 +169,7 @@ public class PolyAnalytics : MonoBehaviour
 			string url = GetURL("r");
 			
 			HttpPost(data, url);
+			StartCoroutine(_ping());
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -46,12 +45,13 @@ public class ClockTests : SceneTest
     [Fact]
     public void PlayerCommandsPlayAChordAndShowTheScreen()
     {
+        Server();
         Start();
         Cmd("wait 1");
         Cmd("send TimelineChord(Clone)#2 Basi");
         Cmd("wait 0.5");
         Assert.StartsWith("ChordName active=True text=Am ", Cmd("show ChordName"));
         Assert.Contains("ChartStringMark5: x", Cmd("dump"));
-        Assert.Empty(World.Errors.Where(e => !e.Contains("PGNewsBox")));
+        Assert.Empty(World.Errors);
     }
 }

@@ -139,20 +139,20 @@ public class ServerTests : SceneTest
     }
 
     [Fact]
-    public void Analytics_StartCountsTheLaunchAndEventsPingsAndScoresReachTheServer()
+    public void Analytics_StartCountsTheLaunchPingsEveryMinuteAndEventsAndScoresReachTheServer()
     {
         Server();
         Start(1);
         string app = "pga/{0} {{\"_appid\":\"chordtrainer-android\",\"_did\":\"" + PolyAnalytics.inst.dID + "\",";
         PolyAnalytics.inst.RecordEvent("SongSaved", "My song");
-        PolyAnalytics.inst.SendPingData();
         PolyAnalytics.inst.RecordGamePlayed(7);
-        Run(0.1f);
+        Run(60);
 
         Assert.Equal(1, PlayerPrefs.GetInt("PGA_AppLaunch"));
         Assert.Contains(string.Format(app, "r") + "\"_app_launch\":\"1\"", Output);
         Assert.Contains(string.Format(app, "e") + "\"EventName\":\"SongSaved\",\"EventValue\":\"My song\"", Output);
         Assert.Matches("pga/p .*\"_sessionID\":\"1\"}", Output);
+        Assert.Matches("pga/p .*\"_sessionID\":\"2\"}", Output);
         Assert.Contains(string.Format(app, "s") + "\"score\":\"7\",\"platform\":\"Android\"}", Output);
         Assert.Empty(World.Errors);
     }

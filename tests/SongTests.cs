@@ -16,7 +16,7 @@ public class SongTests : SceneTest
     static void Save(string name)
     {
         Cmd("send PGFileManager OpenSaveDialog");
-        Cmd("send SongName InputSelected");
+        Cmd("send SongNameButton SimulateClick");
         Cmd("type " + name);
         Cmd("send SaveDialog SaveFile");
         Run(0.5f);

@@ -12,6 +12,13 @@ public class tk2dUIItem : MonoBehaviour
 {
     public GameObject sendMessageTarget;
     public event Action OnClick;
+
+    /// <summary>A tap on the item: a press for the UI manager, then OnClick.</summary>
+    public void SimulateClick()
+    {
+        tk2dUIManager.Instance.Press(this);
+        if (OnClick != null) OnClick();
+    }
 }
 
 public class tk2dUILayout : MonoBehaviour
@@ -34,6 +41,16 @@ public class tk2dUIManager : MonoBehaviour
     public tk2dUIItem PressedUIItem;
     public event Action OnInputUpdate;
     public event Action OnAnyPress;
+
+    void Awake() { instance = this; }
+
+    void Update() { if (OnInputUpdate != null) OnInputUpdate(); }
+
+    internal void Press(tk2dUIItem item)
+    {
+        PressedUIItem = item;
+        if (OnAnyPress != null) OnAnyPress();
+    }
 }
 
 public class tk2dUIScrollableArea : MonoBehaviour
