@@ -51,8 +51,8 @@ public class ChordTableTests : SceneTest
         foreach (NotaSelect root in wheel.Where(n => n.No))
             foreach (NotaSelect type in wheel.Where(n => !n.No))
             {
-                root.SendMessage("OnTriggerEnter", ntrig);
-                type.SendMessage("OnTriggerEnter", ntrig);
+                root.gameObject.SendMessage("OnTriggerEnter", ntrig);
+                type.gameObject.SendMessage("OnTriggerEnter", ntrig);
                 m.GrAkorEkle();
                 Move c = m.GroupChords1[0];
                 Assert.True(c.ChrID >= 0, c.Nota + c.Acc + c.Ntype);

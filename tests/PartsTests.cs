@@ -194,7 +194,7 @@ public class PartsTests : SceneTest
         bool ran = false;
         Make<PGPlatformAction>("Action", p => { p.Action_Android = new UnityEvent(); p.Action_Android.AddListener(() => ran = true); });
         GameObject ios = new GameObject("Ios"), android = new GameObject("Android");
-        Make<PGPlatformToggle>("Toggle", t => { t.Platform1 = RuntimePlatform.IPhonePlayer; t.m_GameObject1 = ios; t.Platform2 = RuntimePlatform.Android; t.m_GameObject2 = android; });
+        Make<PGPlatformToggle>("Toggle", t => { t.Platform1 = RuntimePlatform.OSXEditor; t.m_GameObject1 = ios; t.Platform2 = RuntimePlatform.Android; t.m_GameObject2 = android; });
         PGPlatformDisableGO off = Make<PGPlatformDisableGO>("Off", d => d.Platform = RuntimePlatform.Android);
         tk2dSprite sprite = new GameObject("Sprite").AddComponent<tk2dSprite>();
         Make<PGSetAlpha>("Fade", f => { f.compType = eCompType.TK2D; f.Comp = sprite; f.StartOnAwake = true; f.MaxAlpha = 0.5f; });

@@ -14,6 +14,7 @@ public class StartTests : SceneTest
         Assert.Equal("Main", World.LoadedLevel);
         Assert.Equal(new[] { "C", "G", "Am", "F" }, MenuManager.inst.TimelineChrds.Select(m => m.ChrdName.text));
         Assert.Equal(25, MenuManager.inst.Lessons.Count);
+        Assert.All(MenuManager.inst.Lessons, l => Assert.True(l.Sorular.Distinct().Count() >= 4 && l.Sorular.All(id => id >= 0 && id < 96)));
         Assert.True(PGChordDB.inst.Chords.ContainsKey("C"));
         Assert.True(Directory.Exists(Path.Combine(DataPath, "MySongs")));
         Assert.False(GameObject.Find("Logo"));

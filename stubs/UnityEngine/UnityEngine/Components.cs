@@ -83,10 +83,7 @@ namespace UnityEngine
         public void CrossFade(string name, float fadeLength) { Play(name); }
     }
 
-    public class AnimationCurve
-    {
-        public float Evaluate(float t) { return t; }
-    }
+    public class AnimationCurve { }
 
     public class ParticleSystem : Component { }
 

@@ -38,7 +38,7 @@ namespace UnityEngine
         internal static void Reset() { EndFrame(); mousePosition = Vector3.zero; }
     }
 
-    public enum KeyCode { None, Space, Escape, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z }
+    public enum KeyCode { Space, Escape, A, H, O, P, R, S }
 
     public static class Debug
     {
@@ -50,9 +50,9 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, Android }
     public enum SystemLanguage { English, German, Spanish, Indonesian, Russian, Turkish }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public static class Application
@@ -106,7 +106,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        class Store { public Dictionary<string, int> i { get; set; } public Dictionary<string, float> f { get; set; } public Dictionary<string, string> s { get; set; } }
+        class Store { public Dictionary<string, int> i { get; set; } public Dictionary<string, string> s { get; set; } }
         static Store store;
         static string File_ { get { return Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"); } }
         static Store Data
@@ -115,18 +115,15 @@ namespace UnityEngine
             {
                 if (store == null)
                     store = File.Exists(File_) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(File_))
-                        : new Store { i = new Dictionary<string, int>(), f = new Dictionary<string, float>(), s = new Dictionary<string, string>() };
+                        : new Store { i = new Dictionary<string, int>(), s = new Dictionary<string, string>() };
                 return store;
             }
         }
         internal static void Reset() { store = null; }
         public static void Save() { File.WriteAllText(File_, JsonSerializer.Serialize(Data)); }
-        public static bool HasKey(string key) { return Data.i.ContainsKey(key) || Data.f.ContainsKey(key) || Data.s.ContainsKey(key); }
-        public static void DeleteAll() { Data.i.Clear(); Data.f.Clear(); Data.s.Clear(); Save(); }
+        public static void DeleteAll() { Data.i.Clear(); Data.s.Clear(); Save(); }
         public static void SetInt(string key, int v) { Data.i[key] = v; Save(); }
         public static int GetInt(string key, int d = 0) { int v; return Data.i.TryGetValue(key, out v) ? v : d; }
-        public static void SetFloat(string key, float v) { Data.f[key] = v; Save(); }
-        public static float GetFloat(string key, float d = 0) { float v; return Data.f.TryGetValue(key, out v) ? v : d; }
         public static void SetString(string key, string v) { Data.s[key] = v; Save(); }
         public static string GetString(string key, string d = "") { string v; return Data.s.TryGetValue(key, out v) ? v : d; }
     }

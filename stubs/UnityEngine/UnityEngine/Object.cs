@@ -14,7 +14,6 @@ namespace UnityEngine
         string objName = string.Empty;
 
         public virtual string name { get { return objName; } set { objName = value; } }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name; }
         public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && destroyed); }
         public override int GetHashCode() { return id; }
@@ -26,7 +25,6 @@ namespace UnityEngine
 
         public static void Destroy(Object o) { World.Destroy(o, 0); }
         public static void Destroy(Object o, float t) { World.Destroy(o, t); }
-        public static void DestroyImmediate(Object o) { World.DestroyNow(o); }
         public static void DestroyObject(Object o) { World.Destroy(o, 0); }
         public static void DontDestroyOnLoad(Object o)
         {
@@ -53,7 +51,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, new Type[0]) { }
         public GameObject(string name, params Type[] types)
         {
@@ -109,27 +106,15 @@ namespace UnityEngine
             foreach (Component c in components) if (c is T && !c.destroyed) l.Add((T)(object)c);
             return l.ToArray();
         }
-        public T GetComponentInChildren<T>() { return transform.InChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return transform.AllInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return transform.InParent<T>(); }
 
         public void SendMessage(string method) { World.Send(this, method, null, false, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string method, object value) { World.Send(this, method, value, true, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string method, object value, SendMessageOptions options) { World.Send(this, method, value, true, options); }
-        public void SendMessage(string method, SendMessageOptions options) { World.Send(this, method, null, false, options); }
-        public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = transform; t != null; t = t.parent) World.Send(t.gameObject, method, value, value != null, SendMessageOptions.DontRequireReceiver);
-        }
 
         public static GameObject Find(string name)
         {
             foreach (GameObject g in World.objects) if (g.name == name && g.activeInHierarchy) return g;
-            return null;
-        }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject g in World.objects) if (g.tag == tag && g.activeInHierarchy) return g;
             return null;
         }
     }
@@ -142,16 +127,8 @@ namespace UnityEngine
         public override string name { get { return owner.name; } set { owner.name = value; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public bool CompareTag(string t) { return owner.tag == t; }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-        public void SendMessage(string method) { owner.SendMessage(method); }
-        public void SendMessage(string method, object value) { owner.SendMessage(method, value); }
-        public void SendMessage(string method, object value, SendMessageOptions options) { owner.SendMessage(method, value, options); }
-        public void SendMessageUpwards(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(method, value, options); }
     }
 
     public class Behaviour : Component
@@ -168,43 +145,28 @@ namespace UnityEngine
                 if (awoken && gameObject.activeInHierarchy) World.Call(this, value ? "OnEnable" : "OnDisable");
             }
         }
-        public bool isActiveAndEnabled { get { return on && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
     {
-        public void Invoke(string method, float time) { World.AddInvoke(this, method, time, -1); }
-        public void InvokeRepeating(string method, float time, float repeatRate) { World.AddInvoke(this, method, time, repeatRate); }
+        public void Invoke(string method, float time) { World.AddInvoke(this, method, time); }
         public void CancelInvoke() { World.invokes.RemoveAll(i => i.owner == this); }
         public void CancelInvoke(string method) { World.invokes.RemoveAll(i => i.owner == this && i.method == method); }
-        public bool IsInvoking(string method) { return World.invokes.Exists(i => i.owner == this && i.method == method); }
         public Coroutine StartCoroutine(IEnumerator routine) { return World.StartCoroutine(this, routine); }
-        public Coroutine StartCoroutine(string method)
-        {
-            MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) { World.coroutines.ForEach(c => { if (c.routine == routine) c.done = true; }); }
-        public void StopAllCoroutines() { World.coroutines.ForEach(c => { if (c.owner == this) c.done = true; }); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public sealed class Coroutine
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitFor;
         internal float until;
         internal bool done;
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
@@ -20,15 +20,11 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-        public Vector3 lossyScale { get { return localScale; } }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
         public Transform root { get { return parentT == null ? this : parentT.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return parentT == null ? 0 : parentT.children.IndexOf(this); }
-        public void SetAsLastSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
-        public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
@@ -52,7 +48,6 @@ namespace UnityEngine
 
         public void Translate(Vector3 v) { localPosition += v; }
         public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
-        public void Rotate(Vector3 euler) { localEulerAngles += euler; }
 
         internal IEnumerable<Transform> Tree()
         {
@@ -61,23 +56,6 @@ namespace UnityEngine
                 foreach (Transform t in c.Tree()) yield return t;
         }
 
-        internal T InChildren<T>()
-        {
-            foreach (Transform t in Tree())
-                if (t.gameObject.activeInHierarchy || t == this)
-                {
-                    T c = t.gameObject.GetComponent<T>();
-                    if (c != null) return c;
-                }
-            return default(T);
-        }
-        internal T[] AllInChildren<T>(bool includeInactive)
-        {
-            List<T> l = new List<T>();
-            foreach (Transform t in Tree())
-                if (includeInactive || t.gameObject.activeInHierarchy) l.AddRange(t.gameObject.GetComponents<T>());
-            return l.ToArray();
-        }
         internal T InParent<T>()
         {
             for (Transform t = this; t != null; t = t.parentT)

@@ -43,17 +43,9 @@ namespace UnityEngine
         }
 
         /// <summary>The simulated clock waits for the network: a request is done in the frame that asks.</summary>
-        public bool isDone { get { try { request.Wait(); } catch (AggregateException) { } return true; } }
-        public string error
-        {
-            get
-            {
-                if (!isDone) return null;
-                if (request.IsFaulted) return request.Exception.InnerException.Message;
-                return failure;
-            }
-        }
-        byte[] bytes { get { return isDone && !request.IsFaulted ? request.Result : new byte[0]; } }
+        internal void Wait() { try { request.Wait(); } catch (AggregateException) { } }
+        public string error { get { Wait(); return request.IsFaulted ? request.Exception.InnerException.Message : failure; } }
+        byte[] bytes { get { Wait(); return request.IsFaulted ? new byte[0] : request.Result; } }
         public string text { get { return Encoding.UTF8.GetString(bytes); } }
         public Texture2D texture
         {

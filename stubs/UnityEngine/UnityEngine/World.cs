@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public static class World
     {
-        internal class Invocation { public MonoBehaviour owner; public string method; public float due, repeat; }
+        internal class Invocation { public MonoBehaviour owner; public string method; public float due; }
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
@@ -81,9 +81,8 @@ namespace UnityEngine
             Broadcast("Update");
             foreach (Invocation i in invokes.ToArray())
             {
-                if (i.due > Time.time || !invokes.Contains(i)) continue;
-                if (i.repeat >= 0) i.due += Math.Max(i.repeat, 0.0001f); else invokes.Remove(i);
-                if (i.owner.destroyed) invokes.Remove(i); else Call(i.owner, i.method);
+                if (i.due > Time.time || !invokes.Remove(i)) continue;
+                if (!i.owner.destroyed) Call(i.owner, i.method);
             }
             foreach (Coroutine c in coroutines.ToArray())
             {
@@ -235,9 +234,9 @@ namespace UnityEngine
             if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
+            invokes.Add(new Invocation { owner = owner, method = method, due = Time.time + time });
         }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
@@ -247,7 +246,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = owner, routine = routine };
+            Coroutine c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             Advance(c);
             if (!c.done) coroutines.Add(c);
@@ -258,7 +257,7 @@ namespace UnityEngine
         {
             if (c.waitFor is WaitForSeconds) return Time.time >= c.until;
             if (c.waitFor is Coroutine) return ((Coroutine)c.waitFor).done;
-            if (c.waitFor is WWW) return ((WWW)c.waitFor).isDone;
+            if (c.waitFor is WWW) { ((WWW)c.waitFor).Wait(); return true; }
             return c.until < Time.frameCount;
         }
 
