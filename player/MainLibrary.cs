@@ -44,12 +44,11 @@ public static partial class Scenes
             db.VariantArray[v] = Obj("LibraryVariant" + (v + 1), db);
             Add<PGChordDBVarSelect>("LibraryVariantSelect" + (v + 1), db.VariantArray[v].transform).Var = v + 1;
         }
-        string[] notes = { "C", "C{", "D", "D{", "E", "F", "F{", "G", "G{", "A", "A{", "B" };
-        for (int n = 0; n < notes.Length; n++)
+        for (int n = 0; n < wheelRoots.Length; n++)
         {
             PGChordDBNoteSelect note = Add<PGChordDBNoteSelect>("LibraryNote" + n, db);
-            note.Note = notes[n].Substring(0, 1);
-            note.Acc = notes[n].Length > 1 ? "{" : "";
+            note.Note = wheelRoots[n].Substring(0, 1);
+            note.Acc = wheelRoots[n].Length > 1 ? "{" : "";
         }
         string[] types = { "M", "m", "7", "m7", "maj7" };
         for (int t = 0; t < types.Length; t++) Add<PGChordDBExtSelect>("LibraryType" + t, db).Ext = types[t];
