@@ -27,7 +27,8 @@ public static partial class Scenes
         Add<PGShareManager>("PGShareManager");
 
         PGMessageBoxManager boxes = Add<PGMessageBoxManager>("PGMessageBoxManager");
-        boxes.Overlay = Add<tk2dSprite>("MessageOverlay", boxes);
+        boxes.Overlay = Add<tk2dSprite>("MessageOverlay", boxes, false);
+        boxes.Overlay.color = new Color(0, 0, 0, 0);
         PGMessageBox box = Add<PGMessageBox>("MessageBox", boxes, false);
         box.tmTitle = Label("MessageTitle", box);
         box.tmBody = Label("MessageBody", box);
