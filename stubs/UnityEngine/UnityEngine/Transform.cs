@@ -1,5 +1,4 @@
 // Stand-in for the game engine's Transform: a plain hierarchy where world position is the parent's world position plus the local one.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -18,11 +17,10 @@ namespace UnityEngine
             set { localPosition = parentT == null ? value : value - parentT.position; }
         }
         public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
         public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
-        public Transform root { get { return parentT == null ? this : parentT.root; } }
+        internal Transform root { get { return parentT == null ? this : parentT.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
@@ -40,14 +38,7 @@ namespace UnityEngine
             else if (was && !now) World.Deactivate(gameObject);
         }
 
-        public Transform Find(string n)
-        {
-            foreach (Transform c in children) if (c.name == n) return c;
-            return null;
-        }
-
         public void Translate(Vector3 v) { localPosition += v; }
-        public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
 
         internal IEnumerable<Transform> Tree()
         {

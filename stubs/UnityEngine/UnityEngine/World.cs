@@ -163,10 +163,10 @@ namespace UnityEngine
                 foreach (Component c in go.components.ToArray())
                 {
                     if (!(c is MonoBehaviour) || c.destroyed) continue;
-                    MethodInfo m = Find(c.GetType(), method, 1);
-                    if (m != null) { received = true; Invoke(c, m, new object[] { hasArg ? value : null }); continue; }
-                    m = Find(c.GetType(), method, 0);
-                    if (m != null) { received = true; object r = Invoke(c, m, new object[0]); if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r); }
+                    if (Find(c.GetType(), method, 1) != null) Call(c, method, new object[] { hasArg ? value : null });
+                    else if (Find(c.GetType(), method, 0) != null) Call(c, method);
+                    else continue;
+                    received = true;
                 }
             if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + method + " has no receiver!");
         }
