@@ -1707,7 +1707,7 @@ public class MenuManager : MonoBehaviour
                 ap.Ad.text = Se.Bse.Isim.text;
 
                 // Vur gets one symbol for each step value. vr is not reset inside the loop, so a
-                // step value outside 0–4 repeats the symbol before it.
+                // step value outside 0–7 repeats the symbol before it.
                 string vr = string.Empty;
                 for (int i = 0; i < Se.Bse.Sv.Length; i++)
                 {
@@ -1729,6 +1729,15 @@ public class MenuManager : MonoBehaviour
                             break;
                         case 4:
                             vr = "+";
+                            break;
+                        case 5:
+                            vr = "-";
+                            break;
+                        case 6:
+                            vr = "~";
+                            break;
+                        case 7:
+                            vr = "¨";
                             break;
                     }
                     ap.Vur += vr;

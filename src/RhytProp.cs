@@ -125,6 +125,9 @@ public class RhytProp : MonoBehaviour
 				case 2: sembol = "§";break;
 				case 3: sembol = "¦";break;
 				case 4: sembol = "+";break;
+				case 5: sembol = "-";break;
+				case 6: sembol = "~";break;
+				case 7: sembol = "¨";break;
 				default:break;
 				}
 			}		

@@ -20,7 +20,7 @@ public class PlaybackTests : SceneTest
         Assert.Equal("4/4 Strum 4", block.Ad.text);
         Assert.Equal(2, block.Kac);
         Assert.Equal(new[] { 0, 5, 4, 1, 0, 5, 4, 1 }, block.Strm);
-        Assert.Equal("^^+]^^+]", block.Vur);
+        Assert.Equal("^-+]^-+]", block.Vur);
         Assert.Equal(8, mm.TimelineRhyt[1].transform.localPosition.x);
 
         Cmd("send StrumPattern0 Butactive");
@@ -29,9 +29,20 @@ public class PlaybackTests : SceneTest
         Cmd("send MenuManager PlayStop");
         Run(0.8f);
         Assert.Equal(new[] { 0, 5, 4, 1, 0, 5, 4, 1 }, mm.StrYon.Select(s => s.Type));
-        Assert.Equal("^^+]^^+]", mm.Guide.text);
+        Assert.Equal("^-+]^-+]", mm.Guide.text);
         Assert.Equal("Amut", Engine.inst.SagAnim.current);
         Assert.Contains(Engine.inst.TimeSes, a => a.clip.name == "Mute3");
+
+        // Saved and loaded, the block keeps its rests.
+        Cmd("send SongTab1 Bas");
+        Cmd("send PGFileManager OpenSaveDialog");
+        Cmd("send SaveDialog SaveFile");
+        Run(0.5f);
+        Cmd("send SongItem(Clone)#0 Select");
+        Cmd("send PGFileManager LoadSelectedFile");
+        Cmd("send MessageBox OKButton_Click");
+        Run(1.5f);
+        Assert.Equal("^-+]^-+]", mm.TimelineRhyt[0].Vur);
         Assert.Empty(World.Errors);
     }
 
