@@ -36,6 +36,8 @@ public static partial class Scenes
             c.gameObject.AddComponent<TBOrbit>();
         }
 
+        // The middle panel: the chord's name and the chart, which layouts and the quiz hide.
+        Transform orta = Obj("Orta").transform;
         engine = Add<Engine>("Engine");
         engine.akorlar = ChordTable();
         engine.Muting = new[] { new Mute { animName = "Mute", Ses1 = new AudioClip { name = "Mute1" }, Ses2 = new AudioClip { name = "Mute2" }, Ses3 = new AudioClip { name = "Mute3" },
@@ -45,7 +47,7 @@ public static partial class Scenes
         engine.TekCol = Many<BoxCollider>("TekCol", 6, engine, (c, i) => { c.transform.localPosition = new Vector3(0, -20, i * 0.1f); c.gameObject.AddComponent<Play>().Tel = 2 * i; });
         engine.Anim = Add<Animation>("HandAnim", engine);
         engine.SagAnim = Add<Animation>("PickHandAnim", engine);
-        engine.Name = Label("ChordName", engine);
+        engine.Name = Label("ChordName", orta);
         engine.Ahazir = true;
         engine.SagSpd = 0.3f;
         engine.SagCross = 0.2f;
@@ -61,7 +63,7 @@ public static partial class Scenes
         for (int i = 0; i < ses.Nota.Length; i++) ses.Nota[i] = new AudioClip { name = "Note" + i };
         Add<Metronome>("Metronome");
 
-        NotaDef chart = Add<NotaDef>("NotaDef");
+        NotaDef chart = Add<NotaDef>("NotaDef", orta);
         chart.Not = Many<Score>("StaffNote", 6, chart, (s, i) => s.Ac = Label("StaffNoteAcc" + i, s));
         chart.Ciz = Many<Ekciz>("LedgerLine", 4, chart);
         chart.Fing = Many<ChartFing>("ChartFinger", 4, chart);
@@ -74,6 +76,8 @@ public static partial class Scenes
 
         menu = Add<MenuManager>("MenuManager");
         menu.Eng = engine;
+        menu.Orta = orta.gameObject;
+        menu.NotaChart = chart.gameObject;
         menu.Kamer = kamer;
         menu.KamerSag = kamerSag;
         menu.Dist = kamer.GetComponent<TBOrbit>();
@@ -94,7 +98,7 @@ public static partial class Scenes
         menu.Basari = new Color32(255, 195, 68, 255);
         menu.AcilZemin = new Color32(60, 160, 90, 255);
         menu.AcilYazi = new Color32(255, 255, 255, 255);
-        menu.Menu = Obj("Menu", menu);
+        menu.Menu = Obj("Menu", menu, false);
         menu.Guide = Label("PatternGuide", menu);
         menu.Rests = Label("RestsLabel", menu);
         menu.SelLang = Label("SelectedLanguage", menu.Menu.transform);
@@ -105,6 +109,7 @@ public static partial class Scenes
         menu.PlayBut = Add<tk2dSprite>("PlayButton", menu);
         menu.LoopBut = Add<tk2dSprite>("LoopButton", menu);
         menu.ArpEl = Add<ElLeftRight>("ArpeggioHand", menu);
+        menu.Baic3d = Obj("PhotoBadge", menu, false);
 
         CamEngine cam = Add<CamEngine>("CamEngine");
         cam.TkCam = kamer;
@@ -139,6 +144,7 @@ public static partial class Scenes
             PGSetAlpha a = hint.AddComponent<PGSetAlpha>();
             a.compType = eCompType.TMPRO;
             a.Comp = Label(hint.name + "Text", hint.transform, hint.name == "OrbitHint" ? "Drag to turn the hand" : "Pinch to zoom");
+            ((TextMeshPro)a.Comp).color = new Color(1, 1, 1, 0);
             hints.AlphaList.Add(a);
         }
     }

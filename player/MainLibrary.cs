@@ -35,6 +35,8 @@ public static partial class Scenes
             finger.tmFinderID = Label("LibraryFingerNumber" + (f + 1), finger, (f + 1).ToString());
             db.Fingers.Add(finger);
         }
+        // The markers wake with the scene (Awake keeps their transform) and hide in the first frame, until a pick.
+        db.Invoke("HideAllFingers", 0);
         db.BarreGO = Obj("LibraryBarres", db, false);
         db.Barre1 = Barre("LibraryBarre1", db.BarreGO.transform);
         db.Barre2 = Barre("LibraryBarre2", db.BarreGO.transform);

@@ -82,8 +82,12 @@ public static partial class Scenes
         menu.EndPoint.gameObject.AddComponent<Durdur>();
 
 
+        // The two pattern panels that both engines switch.
+        GameObject stru = Obj("StrumPatterns", menu), arpu = Obj("ArpeggioPatterns", menu, false);
         menu.Se = Add<StrumEngine>("StrumEngine", menu);
-        menu.Se.StrSec = Many<ButStrEditor>("StrumPattern", strums.Length, menu.Se, (b, i) =>
+        menu.Se.Stru = stru;
+        menu.Se.Arpu = arpu;
+        menu.Se.StrSec = Many<ButStrEditor>("StrumPattern", strums.Length, stru.transform, (b, i) =>
         {
             b.Strokes = strums[i];
             b.Oks = Label("StrumPatternStrokes" + i, b);
@@ -91,7 +95,9 @@ public static partial class Scenes
         });
         menu.Se.Bse = menu.Se.StrSec[0];
         menu.Ae = Add<ArpejEngine>("ArpeggioEngine", menu);
-        menu.Ae.ArpSec = Many<ButArpEditor>("ArpeggioPattern", arpeggios.Length, menu.Ae, (b, i) =>
+        menu.Ae.Stru = stru;
+        menu.Ae.Arpu = arpu;
+        menu.Ae.ArpSec = Many<ButArpEditor>("ArpeggioPattern", arpeggios.Length, arpu.transform, (b, i) =>
         {
             b.Fing = arpeggios[i];
             b.Pim = Label("ArpeggioPatternFingers" + i, b);

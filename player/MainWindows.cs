@@ -40,7 +40,7 @@ public static partial class Scenes
         badge.GPlayBundleID = "com.example.guitarlessons";
         Closes(menu.OurApps, menu.CloseOurApps);
         Closes(menu.MusWeLove, menu.CloseMusWeLove);
-        Closes(engine.AboutWindows, () => engine.AboutWindows.SetActive(false));
+        Closes(engine.AboutWindows, engine.CloseAbout);
         Closes(menu.FretZealotWindow, menu.CloseFretZealotWindow);
         Closes(news.NewsWindow, news.CloseNewsBox);
 

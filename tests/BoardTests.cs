@@ -126,6 +126,7 @@ public class BoardTests : SceneTest
         Cmd("send TimelineChord(Clone)#1 TkBas"); Run(1);
         Cmd("send MenuManager PhotoCek");
         Assert.False(Find("MenuManager.PhotoBut").activeSelf);
+        Assert.True(Find("PhotoBadge").activeSelf);
         Run(3);
 
         string png = Path.Combine(DataPath, "BasicGuitarChords3D.png");
@@ -135,6 +136,7 @@ public class BoardTests : SceneTest
         Assert.Contains("android.intent.extra.SUBJECT=\"G in BasicGuitarChords3D\"", share);
         Assert.Contains("android.intent.extra.STREAM=\"" + png + "\"", share);
         Assert.True(Find("MenuManager.PhotoBut").activeSelf);
+        Assert.False(Find("PhotoBadge").activeSelf);
         Assert.Empty(World.Errors);
     }
 

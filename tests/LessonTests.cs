@@ -73,6 +73,7 @@ public class LessonTests : SceneTest
         Cmd("send Lock0 Bastir");
         Cmd("send MenuManager SinavBasla");
         Run(10.1f);
+        Assert.False(Active("ChordName") || Active("ChartFretNumber"));
         Assert.True(Active("MarkWrong0"));
         Assert.False(M.ZamanBar.gameObject.activeSelf);
         Run(0.7f);

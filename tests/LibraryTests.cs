@@ -15,6 +15,7 @@ public class LibraryTests : SceneTest
     {
         Server();
         Start(8);
+        Assert.False(Shown("LibraryFinger1"));
         Cmd("trigger LibraryNote0 Ntrig");
         Cmd("trigger LibraryType0 NExt");
         Cmd("trigger LibraryVariantSelect1 NVar");

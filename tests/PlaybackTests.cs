@@ -286,7 +286,9 @@ public class PlaybackTests : SceneTest
         Start(8);
         MenuManager mm = MenuManager.inst;
         Cmd("send ArpeggioEngine Aktif");
+        Assert.False(GameObject.Find("StrumPattern0"));
         Cmd("send StrumEngine Aktif");
+        Assert.False(GameObject.Find("ArpeggioPattern0"));
         Assert.Equal(0, Settings.inst.StrArp);
         Assert.True(mm.Strum.gameObject.activeSelf);
         Assert.False(mm.Arpejs.gameObject.activeSelf);
@@ -307,9 +309,13 @@ public class PlaybackTests : SceneTest
         Server();
         Start(8);
         MenuManager mm = MenuManager.inst;
+        Cmd("send MenuManager OpenMenu");
+        Assert.False(GameObject.Find("ChartFretNumber"));
+        Cmd("send MenuManager CloseMenu");
+        Assert.True(GameObject.Find("ChartFretNumber"));
         Cmd("send LayoutButton1 Active");
         Assert.True(mm.KamerSag.enabled);
-        Assert.False(mm.NotaChart.activeSelf);
+        Assert.True(GameObject.Find("ChordName") && !GameObject.Find("ChartFretNumber"));
         Assert.Equal(new Rect(0.5f, 0, 1, 1), mm.Kamer.rect);
         Assert.Equal(new Color32(81, 81, 81, 255), (Color32)mm.LayoutButs[0].Spr.color);
 
@@ -320,7 +326,7 @@ public class PlaybackTests : SceneTest
         Assert.Equal(new Rect(-0.5f, 0, 1, 1), mm.Kamer.rect);
 
         Cmd("send LayoutButton2 Active");
-        Assert.False(mm.Orta.activeSelf || mm.KamerSag.enabled);
+        Assert.False(GameObject.Find("ChordName") || mm.KamerSag.enabled);
         Assert.Equal(new Rect(0, 0, 1, 1), mm.Kamer.rect);
         Assert.Equal(14.28f, mm.Dist.idealDistance);
 

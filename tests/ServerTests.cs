@@ -28,7 +28,7 @@ public class ServerTests : SceneTest
         Assert.NotNull(Engine.inst.spriteMusician.sprite);
         Assert.True(File.Exists(Path.Combine(DataPath, "lena_marsh.png")));
         Assert.Equal("lena_marsh", PlayerPrefs.GetString("musphoto"));
-        Assert.True(GameObject.Find("MusiciansButton"));
+        Assert.True(MenuManager.inst.MusLoveBut.activeSelf);
 
         Transform row = Engine.inst.TutorialContent;
         Assert.Equal(new[] { "Building a chord progression", "Strum and arpeggio patterns" },
@@ -236,10 +236,12 @@ public class ServerTests : SceneTest
     {
         Server();
         Start(2);
+        Cmd("send MenuManager OpenMenu");
         Cmd("send TutorialItem(Clone)#1 OpenUrl");
         Cmd("send Engine OpenAbout");
         Assert.True(GameObject.Find("AboutWindow"));
-        Cmd("send Engine CloseAbout");
+        Cmd("key Escape");
+        Assert.True(GameObject.Find("Menu") && !GameObject.Find("AboutWindow"));
         Cmd("send MenuManager OpenOurApps");
         Assert.True(GameObject.Find("OurAppsWindow") && GameObject.Find("AppBadgeAndroid"));
         Assert.False(GameObject.Find("AboutWindow") || GameObject.Find("Menu") || GameObject.Find("OurAppsNoConnection") || GameObject.Find("AppBadgeIOS"));

@@ -64,6 +64,7 @@ public class SettingsTests : SceneTest
         Environment.SetEnvironmentVariable("UNITY_SYSTEM_LANGUAGE", "German");
         Server();
         Start(8);
+        Cmd("send MenuManager OpenMenu");
         Assert.True(MenuManager.inst.LangParent.activeSelf);
         Assert.Equal("English", Text("SelectedLanguage"));
         Assert.Equal("Menu", Text("MenuTitle"));
@@ -74,6 +75,7 @@ public class SettingsTests : SceneTest
         Assert.Equal("German", PlayerPrefs.GetString("Lang"));
 
         Start(8);
+        Cmd("send MenuManager OpenMenu");
         Assert.Equal("Menü", Text("MenuTitle"));
         Assert.Equal("Deutsch", Text("SelectedLanguage"));
         Assert.Empty(World.Errors);
@@ -86,6 +88,7 @@ public class SettingsTests : SceneTest
         PlayerPrefs.Save();
         Server();
         Start(8);
+        Cmd("send MenuManager OpenMenu");
         Assert.False(MenuManager.inst.LangParent.activeSelf);
         Assert.Equal("Menu", Text("MenuTitle"));
     }

@@ -6,10 +6,12 @@ using Xunit;
 public class StartTests : SceneTest
 {
     [Fact]
-    public void Start_SplashLoadsMainThatShowsTheMenuWithExample16AfterTheIntro()
+    public void Start_SplashLoadsMainThatShowsTheHandWithExample16AndTheHintsFadingInAfterTheIntro()
     {
         Server();
-        Start(8);
+        Start(6);
+        Assert.Equal(0, GameObject.Find("OrbitHintText").GetComponent<TMPro.TextMeshPro>().color.a);
+        Run(2);
 
         Assert.Equal("Main", World.LoadedLevel);
         Assert.Equal(new[] { "C", "G", "Am", "F" }, MenuManager.inst.TimelineChrds.Select(m => m.ChrdName.text));
@@ -18,7 +20,8 @@ public class StartTests : SceneTest
         Assert.True(PGChordDB.inst.Chords.ContainsKey("C"));
         Assert.True(Directory.Exists(Path.Combine(DataPath, "MySongs")));
         Assert.False(GameObject.Find("Logo"));
-        Assert.Equal("Menu", GameObject.Find("MenuTitle").GetComponent<TMPro.TextMeshPro>().text);
+        Assert.Equal(1, GameObject.Find("OrbitHintText").GetComponent<TMPro.TextMeshPro>().color.a);
+        Assert.False(GameObject.Find("Menu") || MenuManager.inst.MenuAcik);
         Assert.Empty(World.Errors);
     }
 }
