@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    /// <summary>The singletons that the rest reads in Awake: tasks, time, server, analytics, settings of the platform, language, windows, message box.</summary>
+    /// <summary>The singletons that the rest reads in Awake: tasks, time, server, analytics, language, windows, message box.</summary>
     static void Services()
     {
         Add<tk2dUIManager>("tk2dUIManager");
@@ -18,11 +18,6 @@ public static partial class Scenes
         analytics.AppVer_Android = 1;
         analytics.AppVer_IOS = 1;
         Add<AppConfig>("AppConfig");
-        Add<UniPlatformVariables>("UniPlatformVariables").Keys.Add(new UPVariableItem
-        {
-            VariableName = "StoreURL",
-            VarItems = { new UPVariableBase { Platform = eUniPlatform.Android, Edition = eUniEdition.Free, Value = "https://play.google.com/store/apps/details?id=com.example.basicchords" } }
-        });
         Add<PGVersionController>("PGVersionController").window = Window("UpdateWindow", "UpdateText", "A new version is available");
         Add<PGShareManager>("PGShareManager");
 

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-    /// <summary>The server's parts (news, musician, tutorials), the info windows, the MIDI view, the small helpers.</summary>
+    /// <summary>The server's parts (news, musician, tutorials), the info windows, the MIDI view.</summary>
     static void Windows()
     {
         PGNewsBox news = Add<PGNewsBox>("PGNewsBox");
@@ -43,16 +43,6 @@ public static partial class Scenes
         Closes(engine.AboutWindows, () => engine.AboutWindows.SetActive(false));
         Closes(menu.FretZealotWindow, menu.CloseFretZealotWindow);
         Closes(news.NewsWindow, news.CloseNewsBox);
-
-        PGTransformContainer dots = Add<PGTransformContainer>("PGTransformContainer");
-        GameObject dot = Prefab("PageDot");
-        dot.AddComponent<PGDot>().sprite = Add<tk2dSprite>("PageDotSprite", dot.transform);
-        dots.pfItem = dot;
-        dots.ContainerParent = dots.transform;
-        dots.Color_DotNormal = new Color32(128, 128, 128, 255);
-        dots.Color_DotActive = new Color32(255, 195, 68, 255);
-        PGNavIndicator nav = Add<PGNavIndicator>("PGNavIndicator");
-        for (int i = 0; i < 3; i++) nav.NavItems.Add(Add<PGNavIndicatorItem>("NavDot" + i, nav));
 
         PGMidiJsonManager midi = Add<PGMidiJsonManager>("PGMidiJsonManager");
         midi.Container = Obj("MidiNotes", midi).transform;

@@ -73,7 +73,10 @@ public class PartsTests : SceneTest
         Start(8);
         Assert.Equal(1, GameObject.Find("OrbitHintText").GetComponent<TextMeshPro>().color.a);
 
-        PGTransformContainer c = PGTransformContainer.inst;
+        GameObject dot = Scenes.Prefab("PageDot");
+        dot.AddComponent<PGDot>().sprite = Scenes.Add<tk2dSprite>("PageDotSprite", dot.transform);
+        PGTransformContainer c = Make<PGTransformContainer>("PGTransformContainer", x => { x.pfItem = dot; x.ContainerParent = x.transform;
+            x.Color_DotNormal = new Color32(128, 128, 128, 255); x.Color_DotActive = new Color32(255, 195, 68, 255); });
         Cmd("send PGTransformContainer SetContainerSize 4");
         PGDot first = c.Container[0];
         Cmd("send PGTransformContainer SetContainerSize 4");
@@ -87,7 +90,7 @@ public class PartsTests : SceneTest
         Cmd("send PGTransformContainer SetContainerSize 3");
         Assert.Equal(new[] { -0.5f, 0, 0.5f }, c.Container.Select(d => (float)Math.Round(d.transform.localPosition.x, 3)));
 
-        PGNavIndicator nav = GameObject.Find("PGNavIndicator").GetComponent<PGNavIndicator>();
+        PGNavIndicator nav = Make<PGNavIndicator>("PGNavIndicator", x => x.NavItems.AddRange(Scenes.Many<PGNavIndicatorItem>("NavDot", 3, x, (d, i) => d.tmDot = d.gameObject.AddComponent<TextMeshPro>())));
         tk2dUIScrollableArea pages = new GameObject("Pages").AddComponent<tk2dUIScrollableArea>();
         pages.contentContainer = new GameObject("PagesContent");
         pages.contentContainer.transform.localPosition = new Vector3(-13, 0, 0);
