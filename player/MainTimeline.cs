@@ -159,6 +159,8 @@ public static partial class Scenes
         menu.TimeAkor = chord;
 
         GameObject rhythm = Prefab("RhythmBlock");
+        // Turned so that the block's local z, its length, runs along the timeline's x.
+        rhythm.transform.localRotation = Quaternion.Euler(0, 90, 0);
         RhytProp r = rhythm.AddComponent<RhytProp>();
         r.Ad = Label("RhythmBlockName", rhythm.transform);
         r.Uz = Add<Size>("RhythmBlockHandle", rhythm.transform);

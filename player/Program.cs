@@ -18,7 +18,9 @@ public static class Program
         string line;
         while (!World.QuitRequested && (line = input.ReadLine()) != null)
         {
-            string output = Run(line);
+            string output;
+            try { output = Run(line); }
+            catch (ArgumentException e) { output = e.Message; }
             if (output != null) Console.WriteLine(output);
         }
         return 0;
@@ -37,6 +39,8 @@ public static class Program
     {
         string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0 || w[0].StartsWith("#")) return null;
+        if (w[0] != "show" && w[0] != "dump")
+            foreach (GameObject g in World.AllObjects) foreach (AudioSource a in g.GetComponents<AudioSource>()) a.played = false;
         switch (w[0])
         {
             case "wait":
@@ -45,6 +49,10 @@ public static class Program
             case "send":
                 Send(Named(w[1]), w[2], w.Length > 3 ? w[3] : null);
                 break;
+            case "drag":
+                float[] p = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(2).Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+                Drag(w[1] == "-" ? null : Named(w[1]), new Vector2(p[0], p[1]), new Vector2(p[2], p[3]));
+                return null;
             case "trigger":
                 GameObject other = new GameObject(w[2]);
                 other.tag = w[2];
@@ -82,6 +90,31 @@ public static class Program
         return found;
     }
 
+    /// <summary>
+    /// One finger from one screen point to another over ten frames: the mouse moves with it, the object it
+    /// lands on (if any) gets OnMouseDown, OnMouseDrag each frame and OnMouseUp, and the touch goes to FingerGestures.
+    /// </summary>
+    static void Drag(GameObject target, Vector2 from, Vector2 to)
+    {
+        FingerGestures.Drag(from, to);
+        Input.mousePosition = from;
+        Mouse(target, "OnMouseDown");
+        for (int i = 1; i <= 10; i++)
+        {
+            World.Step();
+            Input.mousePosition = from + (to - from) * (i / 10f);
+            Mouse(target, "OnMouseDrag");
+        }
+        World.Step();
+        Mouse(target, "OnMouseUp");
+        World.Step();
+    }
+
+    static void Mouse(GameObject target, string message)
+    {
+        if (target != null) target.SendMessage(message, null, SendMessageOptions.DontRequireReceiver);
+    }
+
     /// <summary>What a tapped button does: a message by method name, its argument read as the method's parameter type.</summary>
     static void Send(GameObject target, string method, string arg)
     {
@@ -116,6 +149,16 @@ public static class Program
         tk2dBaseSprite sprite = g.GetComponent<tk2dBaseSprite>();
         SpriteRenderer sr = g.GetComponent<SpriteRenderer>();
         Color? color = tm != null ? tm.color : sprite != null ? sprite.color : sr != null ? sr.color : (Color?)null;
-        return string.Format("{0} active={1} text={2} color={3} position={4}", g.name, g.activeInHierarchy, Text(g) ?? "", color, g.transform.position);
+        string shown = string.Format("{0} active={1} text={2} color={3} position={4}", g.name, g.activeInHierarchy, Text(g) ?? "", color, g.transform.position);
+        Animation anim = g.GetComponent<Animation>();
+        if (anim != null) shown += " clip=" + anim.current;
+        AudioSource audio = g.GetComponent<AudioSource>();
+        if (audio != null) shown += string.Format(" clip={0} played={1}", audio.clip, audio.played);
+        Camera cam = g.GetComponent<Camera>();
+        if (cam != null) shown += string.Format(" rect=({0:F2}, {1:F2}, {2:F2}, {3:F2})", cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height);
+        TBOrbit orbit = g.GetComponent<TBOrbit>();
+        if (orbit != null) shown += string.Format(" yaw={0:F2}", orbit.yaw);
+        string off = string.Join(",", g.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name));
+        return off.Length > 0 ? shown + " off=" + off : shown;
     }
 }

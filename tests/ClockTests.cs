@@ -54,4 +54,13 @@ public class ClockTests : SceneTest
         Assert.Contains("ChartStringMark5: x", Cmd("dump"));
         Assert.Empty(World.Errors);
     }
+
+    [Fact]
+    public void PlayerRun_AWrongNameIsPrintedAndTheNextCommandsRun()
+    {
+        string script = System.IO.Path.Combine(DataPath, "script.txt");
+        System.IO.File.WriteAllText(script, "show Nothing\nsend Nothing X\nwait 1\nshow ChordName\n");
+        Assert.Equal(0, Program.Main(new[] { script }));
+        Assert.Contains("no object named Nothing\nno object named Nothing\nChordName active=True", Output);
+    }
 }

@@ -21,13 +21,11 @@ public class ComposeTests : SceneTest
         Cmd("trigger WheelType" + type + " Ntrig");
     }
 
-    /// <summary>Drags the insert marker over a world point and lets it go.</summary>
+    /// <summary>Drags the insert marker from where it is onto a world point and lets it go.</summary>
     static void DragMarker(Vector3 to)
     {
-        Cmd("send InsertMarker OnMouseDown");
-        Input.mousePosition = M.Kamer.WorldToScreenPoint(to);
-        Cmd("send InsertMarker OnMouseDrag");
-        Cmd("send InsertMarker OnMouseUp");
+        Vector3 from = M.Kamer.WorldToScreenPoint(M.Insert.transform.position), at = M.Kamer.WorldToScreenPoint(to);
+        Cmd(System.FormattableString.Invariant($"drag InsertMarker {from.x} {from.y} {at.x} {at.y}"));
     }
 
     [Fact]
@@ -41,9 +39,9 @@ public class ComposeTests : SceneTest
         Run(0.3f);
 
         Assert.Equal("Am", e.Name.text);
-        Assert.Equal("Am", e.Anim.current);
+        Assert.EndsWith(" clip=Am", Cmd("show HandAnim"));
         Assert.Equal(new[] { "0", "", "", "", "0", "x" }, NotaDef.inst.Bos.Select(b => b.Sig.text));
-        Assert.Equal(new[] { "Am1", "Am2", "Am3", "Am4", "Am5", "Am6" }, Enumerable.Range(0, 6).Select(i => e.TimeSes[2 * i + (e.Deg ? 1 : 0)].clip.name));
+        for (int i = 0; i < 6; i++) Assert.Contains(" clip=Am" + (i + 1) + " ", Cmd("show TimeSes" + (2 * i + (e.Deg ? 1 : 0))));
         Assert.True(M.TimelineChrds[2].TkAktif.activeSelf);
         Assert.False(M.TimelineChrds[0].TkAktif.activeSelf);
         Assert.Equal(1, e.CalTime);

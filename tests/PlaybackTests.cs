@@ -77,13 +77,13 @@ public class PlaybackTests : SceneTest
     {
         Start(8);
         Cmd("key A");
-        Input.mousePosition = new Vector3(Screen.width / 2 + 4, Screen.height / 2, 0);
-        Cmd("send RhythmBlockHandle OnMouseDown");
-        Cmd("send RhythmBlockHandle OnMouseDrag");
+        // The block's end is at x 2, on screen at 962; dragged to x 5.3, it snaps to 6, a multiple of 2.
+        Cmd("drag RhythmBlockHandle 962 540 965.3 540");
         Cmd("key A");
 
-        Assert.Equal(4, MenuManager.inst.TimelineRhyt[0].Kac);
-        Assert.Equal(16, MenuManager.inst.TimelineRhyt[1].transform.localPosition.x);
+        Assert.Equal(6, MenuManager.inst.TimelineRhyt[0].Kac);
+        Assert.Equal(3, MenuManager.inst.TimelineRhyt[0].Ad.transform.position.x, 3);
+        Assert.Equal(24, MenuManager.inst.TimelineRhyt[1].transform.localPosition.x);
     }
 
     [Fact]
@@ -212,6 +212,9 @@ public class PlaybackTests : SceneTest
         Start(2);
         Metronome m = Metronome.inst;
         Cmd("send Metronome DortDort");
+        Assert.Contains("played=True", Cmd("show Metronome.Bpm44"));
+        Cmd("send Metronome DortDort");
+        Assert.Contains("played=False", Cmd("show Metronome.Bpm44"));
         Cmd("send Metronome UcDort");
         Assert.True(m.act && m.Bpm44.isPlaying && m.Bpm34.isPlaying);
         Cmd("key P");
@@ -339,20 +342,36 @@ public class PlaybackTests : SceneTest
     }
 
     [Fact]
-    public void Views_GestureMaskDropsTouchesBelowTheBandAndGivesEachHalfItsCamera()
+    public void Views_GestureMaskDropsTouchesBelowTheBandAndOnlyTheCameraOfTheTouchedHalfTurns()
     {
         Start(8);
-        MenuManager mm = MenuManager.inst;
         Cmd("send LayoutButton1 Active");
-        Assert.False(FingerGestures.GlobalTouchFilter(0, new Vector2(100, 200)));
-        Assert.True(FingerGestures.GlobalTouchFilter(0, new Vector2(100, 600)));
-        Assert.True(mm.DragSag.enabled && !mm.Drag.enabled);
-        FingerGestures.GlobalTouchFilter(0, new Vector2(1500, 600));
-        Assert.True(mm.Drag.enabled && !mm.DragSag.enabled);
+        string main = Cmd("show MainCamera"), right = Cmd("show RightCamera");
+        Cmd("drag - 400 100 500 100");
+        Assert.Equal(main + right, Cmd("show MainCamera") + Cmd("show RightCamera"));
 
+        // Right hand: the left half turns the right camera, the right half the main one, up to its maxYaw.
+        Cmd("drag - 400 800 500 800");
+        Assert.EndsWith("rect=(-0.50, 0.00, 1.00, 1.00) yaw=221.00", Cmd("show RightCamera"));
+        Assert.EndsWith("rect=(0.50, 0.00, 1.00, 1.00) yaw=202.10 off=DragRecognizer,PinchRecognizer", Cmd("show MainCamera"));
+        Cmd("drag - 1400 800 1500 800");
+        Assert.EndsWith("yaw=245.00", Cmd("show MainCamera"));
+
+        // Left hand: the left half turns the main camera; in the top view, the right one, within -30..30.
+        Cmd("send MenuManager LeftRight 1");
+        Cmd("send LayoutButton1 Active");
+        Cmd("drag - 400 800 300 800");
+        Assert.EndsWith("rect=(-0.50, 0.00, 1.00, 1.00) yaw=195.00", Cmd("show MainCamera"));
+        Cmd("send MenuManager UstCamToog");
+        Cmd("drag - 400 800 500 800");
+        Assert.EndsWith("yaw=30.00", Cmd("show RightCamera"));
+        Assert.EndsWith("yaw=195.00 off=DragRecognizer,PinchRecognizer", Cmd("show MainCamera"));
+
+        // One camera: only its left half is taken.
         Cmd("send LayoutButton0 Active");
-        Assert.Equal(new Rect(-0.5f, 0, 1, 1), mm.Kamer.rect);
-        Assert.False(FingerGestures.GlobalTouchFilter(0, new Vector2(1500, 600)));
+        main = Cmd("show MainCamera");
+        Cmd("drag - 1500 800 1600 800");
+        Assert.Equal(main, Cmd("show MainCamera"));
     }
 
     [Fact]

@@ -54,7 +54,9 @@ namespace UnityEngine
         public float volume = 1;
         public float time;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; time = 0; }
+        /// <summary>Set by Play; the player clears it before each command, so that show tells what played during it.</summary>
+        public bool played;
+        public void Play() { isPlaying = played = true; time = 0; }
         public void Stop() { isPlaying = false; }
     }
     public static class AudioListener { public static float volume = 1; }

@@ -1,4 +1,4 @@
-// Stand-in for the game engine's math types: vectors, quaternion (Euler angles kept as they are set), colours, Rect, Mathf, Random.
+// Stand-in for the game engine's math types: vectors, quaternion (made from Euler angles, composed and applied to vectors), colours, Rect, Mathf, Random.
 using System;
 
 namespace UnityEngine
@@ -45,11 +45,38 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        Vector3 euler;
-        public static Quaternion identity { get { return new Quaternion(); } }
-        public static Quaternion Euler(Vector3 e) { return new Quaternion { euler = e }; }
+        float x, y, z, w;
+        public static Quaternion identity { get { return new Quaternion { w = 1 }; } }
+        /// <summary>Turns z degrees about z, then x about x, then y about y.</summary>
+        public static Quaternion Euler(Vector3 e) { return Axis(new Vector3(0, 1, 0), e.y).Then(Axis(new Vector3(1, 0, 0), e.x)).Then(Axis(new Vector3(0, 0, 1), e.z)); }
         public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
-        public Vector3 eulerAngles { get { return euler; } set { euler = value; } }
+
+        static Quaternion Axis(Vector3 a, float degrees)
+        {
+            double half = degrees * Math.PI / 360;
+            float s = (float)Math.Sin(half);
+            return new Quaternion { x = a.x * s, y = a.y * s, z = a.z * s, w = (float)Math.Cos(half) };
+        }
+
+        /// <summary>This rotation composed with q (q is applied first), as parent × local.</summary>
+        internal Quaternion Then(Quaternion q)
+        {
+            return new Quaternion
+            {
+                x = w * q.x + x * q.w + y * q.z - z * q.y, y = w * q.y - x * q.z + y * q.w + z * q.x,
+                z = w * q.z + x * q.y - y * q.x + z * q.w, w = w * q.w - x * q.x - y * q.y - z * q.z,
+            };
+        }
+
+        internal Quaternion Inverse { get { return new Quaternion { x = -x, y = -y, z = -z, w = w }; } }
+
+        internal Vector3 Rotate(Vector3 v)
+        {
+            Vector3 t = Cross(new Vector3(x, y, z), v) * 2;
+            return v + t * w + Cross(new Vector3(x, y, z), t);
+        }
+
+        static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
     }
 
     public struct Color

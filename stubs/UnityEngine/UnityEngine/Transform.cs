@@ -1,4 +1,4 @@
-// Stand-in for the game engine's Transform: a plain hierarchy where world position is the parent's world position plus the local one.
+// Stand-in for the game engine's Transform: a plain hierarchy where world position is the parent's world position plus the local one turned by the parent's world rotation.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,11 +13,15 @@ namespace UnityEngine
 
         public Vector3 position
         {
-            get { return parentT == null ? localPosition : parentT.position + localPosition; }
-            set { localPosition = parentT == null ? value : value - parentT.position; }
+            get { return parentT == null ? localPosition : parentT.position + parentT.rotation.Rotate(localPosition); }
+            set { localPosition = parentT == null ? value : parentT.rotation.Inverse.Rotate(value - parentT.position); }
         }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-        public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
+        public Vector3 localEulerAngles { set { localRotation = Quaternion.Euler(value); } }
+        public Quaternion rotation
+        {
+            get { return parentT == null ? localRotation : parentT.rotation.Then(localRotation); }
+            set { localRotation = parentT == null ? value : parentT.rotation.Inverse.Then(value); }
+        }
 
         public Transform parent { get { return parentT; } set { SetParent(value, true); } }
         internal Transform root { get { return parentT == null ? this : parentT.root; } }
@@ -28,11 +32,12 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             Vector3 world = position;
+            Quaternion turn = rotation;
             bool was = gameObject.activeInHierarchy;
             if (parentT != null) parentT.children.Remove(this);
             parentT = p;
             if (p != null) p.children.Add(this);
-            if (worldPositionStays) position = world;
+            if (worldPositionStays) { position = world; rotation = turn; }
             bool now = gameObject.activeInHierarchy;
             if (!was && now) World.Activate(gameObject);
             else if (was && !now) World.Deactivate(gameObject);
