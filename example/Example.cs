@@ -43,14 +43,14 @@ public static class Example
         World.Step();
         Console.WriteLine("RecordEvent ExampleEvent and RecordGamePlayed(7) posted for device {0}; the server stand-in prints them (pga/e, pga/s)", PolyAnalytics.inst.dID);
 
-        string packed = PGUtils.Pack("{\"chord\":\"Am\"}"), secret = PGUtils.EnDecrypt("BASIC CHORDS 3D");
+        string packed = PGUtils.Pack("{\"chord\":\"Am\"}"), secret = PGUtils.EnDecrypt("C G AM F");
         Console.WriteLine("Pack: {0}; UnPack: {1}", packed, PGUtils.UnPack(packed));
         Console.WriteLine("EnDecrypt: {0}; and back: {1}", secret, PGUtils.EnDecrypt(secret));
 
         UniPlatformVariables vars = Scenes.Add<UniPlatformVariables>("UniPlatformVariables");
         vars.Keys.Add(new UPVariableItem { VariableName = "StoreURL", VarItems = {
-            new UPVariableBase { Platform = eUniPlatform.Android, Edition = eUniEdition.Free, Value = "https://play.google.com/store/apps/details?id=com.example.basicchords" },
-            new UPVariableBase { Platform = eUniPlatform.iOS, Edition = eUniEdition.All, Value = "https://apps.apple.com/app/com.example.basicchords" } } });
+            new UPVariableBase { Platform = eUniPlatform.Android, Edition = eUniEdition.Free, Value = "https://store.example/android/chordtrainer" },
+            new UPVariableBase { Platform = eUniPlatform.iOS, Edition = eUniEdition.All, Value = "https://store.example/ios/chordtrainer" } } });
         vars.SetPlatform(eUniPlatform.Android, eUniEdition.Free);
         Console.WriteLine("GetValue StoreURL: Android {0}; iOS {1}", vars.GetValue("StoreURL"), vars.GetValue("StoreURL", eUniPlatform.iOS, eUniEdition.Free));
         Console.WriteLine("GetValue of an unknown key: \"{0}\"", vars.GetValue<string>("StoreLink"));
