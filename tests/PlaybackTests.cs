@@ -34,10 +34,8 @@ public class PlaybackTests : SceneTest
         Assert.Contains(Engine.inst.TimeSes, a => a.clip.name == "Mute3");
 
         // Saved and loaded, the block keeps its rests.
-        Cmd("send SongTab1 Bas");
-        Cmd("send PGFileManager OpenSaveDialog");
-        Cmd("send SaveDialog SaveFile");
-        Run(0.5f);
+        MySongsTab();
+        Save("Rests");
         Cmd("send SongItem(Clone)#0 Select");
         Cmd("send PGFileManager LoadSelectedFile");
         Cmd("send MessageBox OKButton_Click");

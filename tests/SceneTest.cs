@@ -33,6 +33,22 @@ public abstract class SceneTest : WorldTest
     /// <summary>A player command: send, trigger, key, type, show, dump.</summary>
     protected static string Cmd(string line) { return Program.Run(line); }
 
+    /// <summary>Opens the save dialog, taps the name field, types the name and taps Save.</summary>
+    protected static void Save(string name)
+    {
+        Cmd("send PGFileManager OpenSaveDialog");
+        Cmd("send SongNameButton SimulateClick");
+        Cmd("type " + name);
+        Cmd("send SaveDialog SaveFile");
+        Run(0.5f);
+    }
+
+    protected static void MySongsTab()
+    {
+        Cmd("send SongTab1 Bas");
+        Run(0.5f);
+    }
+
     /// <summary>The game server stand-in on a free loopback port, with UNITY_SERVER pointing at it.</summary>
     protected void Server()
     {

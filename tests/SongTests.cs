@@ -12,22 +12,6 @@ public class SongTests : SceneTest
     static bool Active(string name) { return Cmd("show " + name).Contains("active=True"); }
     string[] Files() { return Directory.GetFiles(Path.Combine(DataPath, "MySongs")).Select(Path.GetFileName).ToArray(); }
 
-    /// <summary>Opens the save dialog, taps the name field, types the name and taps Save.</summary>
-    static void Save(string name)
-    {
-        Cmd("send PGFileManager OpenSaveDialog");
-        Cmd("send SongNameButton SimulateClick");
-        Cmd("type " + name);
-        Cmd("send SaveDialog SaveFile");
-        Run(0.5f);
-    }
-
-    static void MySongsTab()
-    {
-        Cmd("send SongTab1 Bas");
-        Run(0.5f);
-    }
-
     [Fact]
     public void SaveASong_TypedNameBecomesABcsFileListedInMySongs()
     {
