@@ -37,9 +37,9 @@ public static partial class Scenes
     }
 
     /// <summary>An inactive window with one line of text.</summary>
-    static GameObject Window(string name, string textName, string text, Component parent = null)
+    static GameObject Window(string name, string textName, string text)
     {
-        GameObject w = Obj(name, parent, false);
+        GameObject w = Obj(name, null, false);
         Label(textName, w.transform, text);
         return w;
     }
