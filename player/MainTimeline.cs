@@ -77,7 +77,8 @@ public static partial class Scenes
         menu.NotSil = Obj("DeleteChordButton", menu.Content).transform;
         menu.EndPoint = Add<StopLoop>("TimelineEnd", menu.Content).transform;
         menu.EndPoint.GetComponent<StopLoop>().Har = tl;
-        menu.EndPoint.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.1f, 1, 2);
+        // Tall enough to meet the insert marker both at rest (y 0) and lifted over a tapped chord (y 1.21).
+        menu.EndPoint.gameObject.AddComponent<BoxCollider>().size = new Vector3(0.1f, 3, 2);
         menu.EndPoint.tag = "End";
         menu.EndPoint.gameObject.AddComponent<Durdur>();
 

@@ -122,6 +122,9 @@ public class ComposeTests : SceneTest
         Run(1);
         Assert.Equal("Bm C G Am F", Names());
 
+        // A tap on the last chord lifts the marker (y 1.21); the end's box still meets it.
+        Cmd("send TimelineChord(Clone)#3 TkBas");
+        Run(1);
         DragMarker(M.EndPoint.position);
         Assert.Equal(-5, M.InsID);
         Assert.Equal(39.81f, M.Insert.transform.localPosition.x, 3);

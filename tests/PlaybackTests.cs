@@ -343,7 +343,10 @@ public class PlaybackTests : SceneTest
     public void Views_GestureMaskDropsTouchesBelowTheBandAndOnlyTheCameraOfTheTouchedHalfTurns()
     {
         Start(8);
+        // A drag in layout 0 turns only the enabled main camera; the split view then sets the right one's yaw.
+        Cmd("drag - 400 800 500 800");
         Cmd("send LayoutButton1 Active");
+        Assert.EndsWith("yaw=171.00", Cmd("show RightCamera"));
         string main = Cmd("show MainCamera"), right = Cmd("show RightCamera");
         Cmd("drag - 400 100 500 100");
         Assert.Equal(main + right, Cmd("show MainCamera") + Cmd("show RightCamera"));
@@ -359,11 +362,11 @@ public class PlaybackTests : SceneTest
         Cmd("send MenuManager LeftRight 1");
         Cmd("send LayoutButton1 Active");
         Cmd("drag - 400 800 300 800");
-        Assert.EndsWith("rect=(-0.50, 0.00, 1.00, 1.00) yaw=195.00", Cmd("show MainCamera"));
+        Assert.EndsWith("rect=(-0.50, 0.00, 1.00, 1.00) yaw=152.10", Cmd("show MainCamera"));
         Cmd("send MenuManager UstCamToog");
         Cmd("drag - 400 800 500 800");
-        Assert.EndsWith("yaw=30.00", Cmd("show RightCamera"));
-        Assert.EndsWith("yaw=195.00 off=DragRecognizer,PinchRecognizer", Cmd("show MainCamera"));
+        Assert.EndsWith("yaw=-30.00", Cmd("show RightCamera"));
+        Assert.EndsWith("yaw=0.00 off=DragRecognizer,PinchRecognizer", Cmd("show MainCamera"));
 
         // One camera: only its left half is taken.
         Cmd("send LayoutButton0 Active");

@@ -8,7 +8,7 @@ public class FingerGestures : MonoBehaviour
 
     /// <summary>
     /// The player's finger, from one screen point to another: the global filter is asked first, and an
-    /// accepted touch turns the orbit of each camera whose drag recognizer is enabled.
+    /// accepted touch turns the orbit of each enabled camera whose drag recognizer is enabled.
     /// </summary>
     public static void Drag(Vector2 from, Vector2 to)
     {
@@ -17,7 +17,8 @@ public class FingerGestures : MonoBehaviour
         {
             DragRecognizer drag = g.GetComponent<DragRecognizer>();
             TBOrbit orbit = g.GetComponent<TBOrbit>();
-            if (g.activeInHierarchy && g.GetComponent<Camera>() != null && drag != null && drag.enabled && orbit != null) orbit.Turn(to.x - from.x);
+            Camera cam = g.GetComponent<Camera>();
+            if (g.activeInHierarchy && cam != null && cam.enabled && drag != null && drag.enabled && orbit != null) orbit.Turn(to.x - from.x);
         }
     }
 }
@@ -29,16 +30,13 @@ public class PinchRecognizer : MonoBehaviour { }
 public class TBOrbit : MonoBehaviour
 {
     public float minDistance, maxDistance, idealDistance, minYaw, maxYaw, idealYaw, minPitch, maxPitch, idealPitch, invertYaw;
-    bool turned;
-    float turnedYaw;
 
-    /// <summary>The orbit's yaw: idealYaw until a drag turns it.</summary>
-    public float yaw { get { return turned ? turnedYaw : idealYaw; } }
+    /// <summary>The orbit's yaw: what the scripts set last or a drag turned since.</summary>
+    public float yaw { get { return idealYaw; } }
 
     /// <summary>Half a degree a pixel of horizontal movement (the other way when invertYaw is -1), within minYaw..maxYaw.</summary>
     internal void Turn(float pixels)
     {
-        turnedYaw = Mathf.Clamp(yaw + invertYaw * pixels * 0.5f, minYaw, maxYaw);
-        turned = true;
+        idealYaw = Mathf.Clamp(idealYaw + invertYaw * pixels * 0.5f, minYaw, maxYaw);
     }
 }
