@@ -37,6 +37,27 @@ public static class Example
         Console.WriteLine("GiftTime: {0}; 10 s later KalanSure {1}", gift, clock.KalanSure());
         clock.UpdateGiftTime(60);
         Console.WriteLine("UpdateGiftTime(60): KalanSure {0}", clock.KalanSure());
+        PWS.inst.GiftReceived(PolyAnalytics.inst.dID);
+        World.Step();
+        gift = null;
+        PWS.inst.GiftTime(PolyAnalytics.inst.dID, r =>
+        {
+            clock.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"]));
+            gift = "KalanSure " + clock.KalanSure();
+        }, () => gift = "no answer from the server");
+        Until(() => gift != null);
+        Console.WriteLine("GiftReceived, then GiftTime: {0}", gift);
+
+        PWSResponse got = null;
+        PWSError missing = null;
+        string raw = null;
+        PWS.inst.HttpGet(PWS.PWSServerUrl + "/bc/stime", r => got = r, null);
+        PWS.inst.HttpGet(PWS.PWSServerUrl + "/bc/none", null, e => missing = e);
+        PWS.inst.HttpGetRAW(PWS.PWSServerUrl + "/bc/msgbox", t => raw = t, t => raw = "error " + t);
+        Until(() => got != null && missing != null && raw != null);
+        Console.WriteLine("HttpGet /bc/stime: musicians {0}", got.data == null ? "error " + got.ErrorMsg : PGMiniJSON.Json.Serialize(got.data["musicians"]));
+        Console.WriteLine("HttpGet /bc/none: error {0} for {1}", missing.error, missing.url);
+        Console.WriteLine("HttpGetRAW /bc/msgbox: {0}", raw);
 
         PolyAnalytics.inst.RecordEvent("ExampleEvent", "C G Am F");
         PolyAnalytics.inst.RecordGamePlayed(7);
@@ -46,6 +67,8 @@ public static class Example
         string packed = PGUtils.Pack("{\"chord\":\"Am\"}"), secret = PGUtils.EnDecrypt("C G AM F");
         Console.WriteLine("Pack: {0}; UnPack: {1}", packed, PGUtils.UnPack(packed));
         Console.WriteLine("EnDecrypt: {0}; and back: {1}", secret, PGUtils.EnDecrypt(secret));
+        Console.WriteLine("GetRandomAllAlphaNumerics: {0}; GetRandomHexNumber(6): {1}; ToSemiColonString: {2}",
+            PGUtils.GetRandomAllAlphaNumerics(), PGUtils.GetRandomHexNumber(6), new[] { "C", "G", "Am", "F" }.ToSemiColonString());
 
         UniPlatformVariables vars = Scenes.Add<UniPlatformVariables>("UniPlatformVariables");
         vars.Keys.Add(new UPVariableItem { VariableName = "StoreURL", VarItems = {

@@ -192,12 +192,12 @@ public class ServerTests : SceneTest
     }
 
     [Fact]
-    public void GiftTime_TheServerTimesSetTheTimeManagerWhoseWaitCountsDownToZero()
+    public void GiftTime_TheServerTimesSetTheTimeManagerWhoseWaitCountsDownToZeroAndAGiftReceivedStartsItAgain()
     {
         Server();
         Start(1);
-        PWS.inst.GiftTime(PolyAnalytics.inst.dID,
-            r => PGTimeManager.inst.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"])), null);
+        Action<PWSResponse> set = r => PGTimeManager.inst.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"]));
+        PWS.inst.GiftTime(PolyAnalytics.inst.dID, set, null);
         Run(0.1f);
         Assert.Equal(1800, PGTimeManager.inst.KalanSure().TotalSeconds);
         Run(10);
@@ -205,6 +205,14 @@ public class ServerTests : SceneTest
         PGTimeManager.inst.UpdateGiftTime(60);
         Run(61);
         Assert.Equal(TimeSpan.Zero, PGTimeManager.inst.KalanSure());
+
+        // The server's clock is real: a second later, only a gift received starts a full wait again.
+        System.Threading.Thread.Sleep(1000);
+        PWS.inst.GiftReceived(PolyAnalytics.inst.dID);
+        Run(0.1f);
+        PWS.inst.GiftTime(PolyAnalytics.inst.dID, set, null);
+        Run(0.1f);
+        Assert.Equal(1800, PGTimeManager.inst.KalanSure().TotalSeconds);
         Assert.Empty(World.Errors);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's web server (cloud.appserver.example, cloud.analytics.example): serves the /bc, /pga and /imgs paths that PWS and PolyAnalytics call, from data.json.
+// Stand-in for the game's web server (cloud.appserver.example, cloud.analytics.example): serves the /bc, /pga and /imgs paths that PWS and PolyAnalytics call, from data.json; cloud saves and gift times live in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +25,7 @@ public static class GameServer
         Thread.Sleep(Timeout.Infinite);
     }
 
-    /// <summary>Serves on 127.0.0.1:port until the returned listener is stopped; cloud saves live as long as it does.</summary>
+    /// <summary>Serves on 127.0.0.1:port until the returned listener is stopped; cloud saves and gift times live as long as it does.</summary>
     public static HttpListener Start(int port, string dataFile = null)
     {
         var data = JsonNode.Parse(File.ReadAllText(dataFile ?? Path.Combine(AppContext.BaseDirectory, "data.json"))).AsObject();
@@ -39,6 +39,7 @@ public static class GameServer
     static void Loop(HttpListener listener, JsonObject data)
     {
         var cloud = new Dictionary<string, string>();
+        var gifts = new Dictionary<string, long>();
         byte[] png = BlankPng();
         while (true)
         {
@@ -51,7 +52,7 @@ public static class GameServer
                 if ((path.StartsWith("/imgs/_musicians/") || path.StartsWith("/imgs/_news/")) && path.EndsWith(".png"))
                     Send(ctx, 200, "image/png", png);
                 else
-                    Handle(ctx, path, data, cloud);
+                    Handle(ctx, path, data, cloud, gifts);
             }
             catch (Exception e)
             {
@@ -60,7 +61,8 @@ public static class GameServer
         }
     }
 
-    static void Handle(HttpListenerContext ctx, string path, JsonObject data, Dictionary<string, string> cloud)
+    /// <summary>Answers one request; gifts holds each device's next gift time, due giftSeconds after its first ask or its last gift.</summary>
+    static void Handle(HttpListenerContext ctx, string path, JsonObject data, Dictionary<string, string> cloud, Dictionary<string, long> gifts)
     {
         string raw = ctx.Request.Url.Query.TrimStart('?');
         if (ctx.Request.HasEntityBody)
@@ -72,6 +74,8 @@ public static class GameServer
                 json = UnPack(WebUtility.UrlDecode(pair.Substring(2)).Replace(' ', '+')); // base64 has no spaces: a space was an unescaped '+'
         var post = JsonNode.Parse(json).AsObject();
         string fbid = post["FBID"] == null ? "" : post["FBID"].GetValue<string>();
+        string did = post["dID"] == null ? "" : post["dID"].GetValue<string>();
+        long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), wait = data["giftSeconds"].GetValue<long>();
 
         JsonNode answer = null;
         switch (path)
@@ -81,8 +85,9 @@ public static class GameServer
                 answer = data[path.Substring(4)].DeepClone();
                 break;
             case "/bc/gtime":
-                long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-                answer = new JsonObject { ["stime"] = now, ["gtime"] = now + data["giftSeconds"].GetValue<long>() };
+                if (!gifts.ContainsKey(did))
+                    gifts[did] = now + wait;
+                answer = new JsonObject { ["stime"] = now, ["gtime"] = gifts[did] };
                 break;
             case "/bc/cs":
                 cloud[fbid] = post["Data"] == null ? "" : post["Data"].GetValue<string>();
@@ -95,6 +100,7 @@ public static class GameServer
                 answer = new JsonObject { ["FBID"] = fbid, ["exists"] = cloud.ContainsKey(fbid) ? "1" : "0" };
                 break;
             case "/bc/grec":
+                gifts[did] = now + wait;
                 break;
             case "/pga/r":
             case "/pga/p":
