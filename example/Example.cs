@@ -26,27 +26,14 @@ public static class Example
         Console.WriteLine("CloudControl {0}: exists {1}; {2}: exists {3}", saved, Answer(mine, "exists"), never, Answer(other, "exists"));
 
         PGTimeManager clock = PGTimeManager.inst;
-        string gift = null;
-        PWS.inst.GiftTime(PolyAnalytics.inst.dID, r =>
-        {
-            clock.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"]));
-            gift = "server time " + clock.CurrentServerTime + ", gift at " + clock.giftTime + ", KalanSure " + clock.KalanSure();
-        }, () => gift = "no answer from the server");
-        Until(() => gift != null);
+        string gift = GiftTime();
         World.Run(10);
         Console.WriteLine("GiftTime: {0}; 10 s later KalanSure {1}", gift, clock.KalanSure());
         clock.UpdateGiftTime(60);
         Console.WriteLine("UpdateGiftTime(60): KalanSure {0}", clock.KalanSure());
         PWS.inst.GiftReceived(PolyAnalytics.inst.dID);
         World.Step();
-        gift = null;
-        PWS.inst.GiftTime(PolyAnalytics.inst.dID, r =>
-        {
-            clock.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"]));
-            gift = "KalanSure " + clock.KalanSure();
-        }, () => gift = "no answer from the server");
-        Until(() => gift != null);
-        Console.WriteLine("GiftReceived, then GiftTime: {0}", gift);
+        Console.WriteLine("GiftReceived, then GiftTime: {0}", GiftTime());
 
         PWSResponse got = null;
         PWSError missing = null;
@@ -140,6 +127,20 @@ public static class Example
         Console.WriteLine("On {0}: PGPlatformAction ran {1}; PGPlatformToggle shows Mac {2}, Android {3}; PGPlatformDisableGO leaves its object active {4}",
             Application.platform, ran, mac.activeSelf, android.activeSelf, off.gameObject.activeSelf);
         return 0;
+    }
+
+    /// <summary>Asks the server for the device's gift time, sets the clock from it and tells what the clock then says.</summary>
+    static string GiftTime()
+    {
+        PGTimeManager clock = PGTimeManager.inst;
+        string gift = null;
+        PWS.inst.GiftTime(PolyAnalytics.inst.dID, r =>
+        {
+            clock.UpdateServerTime(Convert.ToInt64(r.data["stime"]), Convert.ToInt64(r.data["gtime"]));
+            gift = "server time " + clock.CurrentServerTime + ", gift at " + clock.giftTime + ", KalanSure " + clock.KalanSure();
+        }, () => gift = "no answer from the server");
+        Until(() => gift != null);
+        return gift;
     }
 
     /// <summary>Frames until the answer has come, five seconds of them at most.</summary>
