@@ -157,7 +157,7 @@ public static class Program
         Camera cam = g.GetComponent<Camera>();
         if (cam != null) shown += string.Format(" rect=({0:F2}, {1:F2}, {2:F2}, {3:F2})", cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height);
         TBOrbit orbit = g.GetComponent<TBOrbit>();
-        if (orbit != null) shown += string.Format(" yaw={0:F2}", orbit.yaw);
+        if (orbit != null) shown += string.Format(" yaw={0:F2}", orbit.idealYaw);
         string off = string.Join(",", g.GetComponents<Behaviour>().Where(b => !b.enabled).Select(b => b.GetType().Name));
         return off.Length > 0 ? shown + " off=" + off : shown;
     }

@@ -31,9 +31,6 @@ public class TBOrbit : MonoBehaviour
 {
     public float minDistance, maxDistance, idealDistance, minYaw, maxYaw, idealYaw, minPitch, maxPitch, idealPitch, invertYaw;
 
-    /// <summary>The orbit's yaw: what the scripts set last or a drag turned since.</summary>
-    public float yaw { get { return idealYaw; } }
-
     /// <summary>Half a degree a pixel of horizontal movement (the other way when invertYaw is -1), within minYaw..maxYaw.</summary>
     internal void Turn(float pixels)
     {
