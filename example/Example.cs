@@ -35,14 +35,14 @@ public static class Example
         World.Step();
         Console.WriteLine("GiftReceived, then GiftTime: {0}", GiftTime());
 
-        PWSResponse got = null;
+        string musicians = null;
         PWSError missing = null;
         string raw = null;
-        PWS.inst.HttpGet(PWS.PWSServerUrl + "/bc/stime", r => got = r, null);
+        PWS.inst.HttpGet(PWS.PWSServerUrl + "/bc/stime", r => musicians = r.data == null ? "error " + r.ErrorMsg : PGMiniJSON.Json.Serialize(r.data["musicians"]), e => musicians = "error " + e.error);
         PWS.inst.HttpGet(PWS.PWSServerUrl + "/bc/none", null, e => missing = e);
         PWS.inst.HttpGetRAW(PWS.PWSServerUrl + "/bc/msgbox", t => raw = t, t => raw = "error " + t);
-        Until(() => got != null && missing != null && raw != null);
-        Console.WriteLine("HttpGet /bc/stime: musicians {0}", got.data == null ? "error " + got.ErrorMsg : PGMiniJSON.Json.Serialize(got.data["musicians"]));
+        Until(() => musicians != null && missing != null && raw != null);
+        Console.WriteLine("HttpGet /bc/stime: musicians {0}", musicians);
         Console.WriteLine("HttpGet /bc/none: error {0} for {1}", missing.error, missing.url);
         Console.WriteLine("HttpGetRAW /bc/msgbox: {0}", raw);
 
