@@ -70,13 +70,15 @@ public class PGFretZealot : MonoBehaviour
     }
 
     /// <summary>
-    /// The plugin call waits 0.05s; _fzPlugin is only set once Start's UI-thread task has run.
+    /// The plugin call waits 0.05s; _fzPlugin is only set once Start's UI-thread task has run, which
+    /// resumes it itself.
     /// </summary>
     void OnApplicationPause(bool pauseStatus)
     {
         PGTaskManager.inst.TimedMethod(0.05f, () =>
         {
-            _fzPlugin.Call((pauseStatus) ? "Pause" : "Resume");
+            if (_fzPlugin != null)
+                _fzPlugin.Call((pauseStatus) ? "Pause" : "Resume");
         });
     }
 
@@ -300,10 +302,11 @@ public class PGFretZealot : MonoBehaviour
     {
         Debug.Log("Scan Completed: " + msg);
 
+        // Each scan reports only the devices it found.
+        DeviceList.Clear();
         if (msg.Length > 0)
         {
-            // Scan result format is "name|address;name|address". DeviceList is never cleared, so
-            // repeated scans append duplicates.
+            // Scan result format is "name|address;name|address".
             var devices = msg.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (var dt in devices)

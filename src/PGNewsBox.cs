@@ -151,7 +151,7 @@ public class PGNewsBox : MonoBehaviour
 				}
 				else
 				{
-					// The callback ignores success and builds the sprite either way.
+					// DownloadTexture calls this only once the image has come down and been cached.
 					PWS.inst.DownloadTexture(PWS.inst.GetNewsImageUrl(LastNews.Image),LastNews.Image,(success)=>
 					{
 						PWS.inst.MakeSprite(LastNews.Image,sRenderer);
@@ -170,14 +170,10 @@ public class PGNewsBox : MonoBehaviour
 				}
 				else
 				{
-					// In this seen-news branch the event still fires once a download completes.
-					// Only a cached image skips it.
+					// News already seen only gets its image back; the icon stays dark.
 					PWS.inst.DownloadTexture(PWS.inst.GetNewsImageUrl(LastNews.Image),LastNews.Image,(success)=>
 					{
 						PWS.inst.MakeSprite(LastNews.Image,sRenderer);
-						
-						if (OnNewMessageFound != null)
-							OnNewMessageFound();
 					},null);	
 				}
 			}

@@ -53,13 +53,13 @@ public class PWS : MonoBehaviour
 
     IEnumerator _httpget(string url, Action<PWSResponse> OnSuccess, Action<PWSError> OnError)
     {
-        // An empty body is still passed to WWW, so this request may go out as a POST.
+        // An empty body is passed to WWW as none, so the request goes out as a GET.
         var data = string.Empty; //if you post someting put here
 
         var headers = new Dictionary<string, string>();
         headers.Add("User-Agent", "PWSClient");
 
-        WWW www = new WWW(url, Encoding.UTF8.GetBytes(data), headers);
+        WWW www = new WWW(url, string.IsNullOrEmpty(data) ? null : Encoding.UTF8.GetBytes(data), headers);
         yield return www;
 
         string decompText = www.text;
@@ -70,8 +70,19 @@ public class PWS : MonoBehaviour
         }
         else
         {
-            if (OnSuccess != null)
-                OnSuccess(new PWSResponse(decompText));
+            PWSResponse res = null;
+            try
+            {
+                res = new PWSResponse(decompText);
+            }
+            catch (Exception e)
+            {
+                // A malformed body or packed data ends in OnError.
+                if (OnError != null)
+                    OnError(new PWSError(e.Message, www.url));
+            }
+            if (OnSuccess != null && res != null)
+                OnSuccess(res);
         }
 
         www.Dispose();
@@ -142,8 +153,17 @@ public class PWS : MonoBehaviour
 
         string decompText = www.text;
         // The response is built before the error check, so OnCompleted always receives one, with
-        // ErrorMsg set on failure.
-        PWSResponse res = new PWSResponse(decompText);
+        // ErrorMsg set on failure; a malformed body or packed data sets it too.
+        PWSResponse res;
+        try
+        {
+            res = new PWSResponse(decompText);
+        }
+        catch (Exception e)
+        {
+            res = new PWSResponse(string.Empty);
+            res.ErrorMsg = e.Message;
+        }
         if (!string.IsNullOrEmpty(www.error))
         {
             _D.Log("httpPost error:" + www.error);
@@ -242,10 +262,10 @@ public class PWS : MonoBehaviour
         post.Add("FBID", FBID);
         post.Add("Data", data);
 
-        // OnSuccess runs after any response, including failed ones.
+        // OnSuccess runs only when the server answers with success.
         HttpPost(serverURL, post, res =>
         {
-            if (OnSuccess != null)
+            if (OnSuccess != null && res.isSuccess)
                 OnSuccess();
         });
     }
@@ -306,7 +326,7 @@ public class PWS : MonoBehaviour
 
         HttpPost(serverURL, post, res =>
         {
-            if (OnSuccess != null)
+            if (OnSuccess != null && res.isSuccess)
                 OnSuccess(res);
         });
     }

@@ -52,12 +52,18 @@ public abstract class SceneTest : WorldTest
     /// <summary>The game server stand-in on a free loopback port, with UNITY_SERVER pointing at it.</summary>
     protected void Server()
     {
+        int port = FreePort();
+        server = GameServer.Start(port);
+        Environment.SetEnvironmentVariable("UNITY_SERVER", "http://127.0.0.1:" + port);
+    }
+
+    protected static int FreePort()
+    {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        server = GameServer.Start(port);
-        Environment.SetEnvironmentVariable("UNITY_SERVER", "http://127.0.0.1:" + port);
+        return port;
     }
 
     public override void Dispose()

@@ -73,7 +73,7 @@ public class ServerTests : SceneTest
         Assert.False(Engine.inst.NetConnected);
         Assert.False(GameObject.Find("TriadsInfo") || GameObject.Find("NewsIcon"));
         Assert.Equal(0, Engine.inst.TutorialContent.childCount);
-        Assert.Contains("PGNewsBox.ParseResult", Assert.Single(World.Errors));
+        Assert.Empty(World.Errors);
     }
 
     [Fact]
@@ -189,6 +189,37 @@ public class ServerTests : SceneTest
         Assert.Equal("1", mine.data["exists"]);
         Assert.Equal("0", other.data["exists"]);
         Assert.Empty(World.Errors);
+
+        // A save that does not reach the server is not reported as saved; data that does not unpack ends as an error.
+        saved = false;
+        Environment.SetEnvironmentVariable("UNITY_SERVER", null);
+        PWS.inst.CloudSave("fb42", "{}", () => saved = true);
+        Run(0.1f);
+        Assert.False(saved);
+        using (Garbled())
+        {
+            PWS.inst.CloudLoad("fb42", r => loaded = r);
+            Run(0.1f);
+        }
+        Assert.NotEmpty(loaded.ErrorMsg);
+        Assert.Empty(World.Errors);
+    }
+
+    /// <summary>A server on this machine that answers with data that does not unpack.</summary>
+    static System.Net.HttpListener Garbled()
+    {
+        string url = "http://127.0.0.1:" + FreePort();
+        System.Net.HttpListener l = new System.Net.HttpListener();
+        l.Prefixes.Add(url + "/");
+        l.Start();
+        l.BeginGetContext(r =>
+        {
+            System.Net.HttpListenerContext c = l.EndGetContext(r);
+            c.Response.OutputStream.Write(System.Text.Encoding.UTF8.GetBytes("{\"success\":{\"data\":\"%\"}}"));
+            c.Response.Close();
+        }, null);
+        Environment.SetEnvironmentVariable("UNITY_SERVER", url);
+        return l;
     }
 
     [Fact]
