@@ -294,15 +294,17 @@ public class MenuManager : MonoBehaviour
         CamEngine.inst.Cam3Dum.localPosition = new Vector3(0.306f, -0.019f, 0.047f);
     }
     /// <summary>
-    /// Editor shortcuts. R deletes every PlayerPrefs key, including quiz progress and the saved
-    /// session.
+    /// Editor shortcuts. R, in the editor only, deletes every PlayerPrefs key, including quiz
+    /// progress and the saved session.
     /// </summary>
     void Update()
     {
+#if UNITY_EDITOR
         if (Input.GetKeyDown(KeyCode.R))
         {
             PlayerPrefs.DeleteAll();
         }
+#endif
         if (Input.GetKeyDown(KeyCode.Space))
         {
             capture++;
@@ -1342,13 +1344,14 @@ public class MenuManager : MonoBehaviour
     public GameObject Baic3d;
 
     /// <summary>
-    /// Keeps the tempo in TmpTempo and runs the menu preview at 160. CloseMenu restores it. The
-    /// pattern types and the tempo are saved each time the menu opens.
+    /// Keeps the tempo in TmpTempo when the menu was closed and runs the menu preview at 160.
+    /// CloseMenu restores it. The pattern types and the kept tempo are saved each time the menu opens.
     /// </summary>
     public void OpenMenu()
     {
         LayoutsPassive();
-        Tl.TmpTempo = Tl.Tempo;
+        if (!MenuAcik)
+            Tl.TmpTempo = Tl.Tempo;
         Tl.Tempo = 160;
         Tl.UpdateKadran();
         RhtBarAdjust(Pinf);
@@ -1381,7 +1384,7 @@ public class MenuManager : MonoBehaviour
 
         PlayerPrefs.SetInt("ArpTpe", ArpTyp);
         PlayerPrefs.SetInt("StTpe", StrTyp);
-        PlayerPrefs.SetInt("Bpm", Tl.Tempo);
+        PlayerPrefs.SetInt("Bpm", Tl.TmpTempo);
     }
 
     /// <summary>
@@ -1963,7 +1966,7 @@ public class MenuManager : MonoBehaviour
         }
         
         GrAdd.SetActive(true);
-        if(Agr[SlcGr].Toplam >= 64)
+        if(Agr[SlcGr].Toplam + Sresol > 64)
         {
             return;
         }

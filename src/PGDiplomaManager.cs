@@ -101,10 +101,11 @@ public class PGDiplomaManager : MonoBehaviour
         var p1 = tkCam.WorldToScreenPoint(TLeft.position);
         var p2 = tkCam.WorldToScreenPoint(BRight.position);
 
-        // The rectangle spans TLeft to BRight in screen pixels; e.g. corners at (100,900) and
-        // (700,300) give a 600x600 area.
+        // The rectangle spans TLeft to BRight in screen pixels from its bottom-left corner, as
+        // screen y grows upwards; e.g. corners at (100,900) and (700,300) give a 600x600 area
+        // from (100,300).
         var x = Mathf.CeilToInt(p1.x);
-        var y = Mathf.CeilToInt(p1.y);
+        var y = Mathf.CeilToInt(p2.y);
         var w = Mathf.CeilToInt(Mathf.Abs(p2.x - p1.x));
         var h = Mathf.CeilToInt(Mathf.Abs(p1.y - p2.y));
 

@@ -78,6 +78,10 @@ public class PGFileManager : MonoBehaviour
     bool switchInProg = false;
 	public void ChangeMode(int r)
 	{
+		// A switch is already pending, so this tab press is dropped before the tabs change.
+		if (switchInProg) {
+			return;
+		}
 		for (int i = 0; i < Buts.Length; i++) {
 			Buts[i].Pasif();
 		}
@@ -88,8 +92,7 @@ public class PGFileManager : MonoBehaviour
 		{
 		case 0:
 
-			// A switch is already pending, so this tab press is dropped. The delayed callback in
-			// SectionChanged resets the flag.
+			// The delayed callback in SectionChanged resets the flag.
 			if (switchInProg) {
 				return;
 			}
@@ -616,7 +619,7 @@ public class PGFileManager : MonoBehaviour
     {
 
         CreateFile(fname, SerializeTimeline());
-        OpenMySongs();
+        ChangeMode(1);
     }
 
     private void UpdateFileList()

@@ -194,9 +194,10 @@ public class PGLocalization : MonoBehaviour
         if (file != null)
         {
             LangDefs.Clear();
-            // File format is "key==value;" entries; keys and values are trimmed. A duplicate key
-            // throws in Add, and an entry without "==" fails at kv[1].
-            string[] pairs = file.text.Split(new string[]{";"}, StringSplitOptions.RemoveEmptyEntries);
+            // File format is "key==value;" entries; keys and values are trimmed, and so is the
+            // text after the last entry. A duplicate key throws in Add, and an entry without "=="
+            // fails at kv[1].
+            string[] pairs = file.text.Trim().Split(new string[]{";"}, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < pairs.Length; i++)
             {
                 string[] kv = pairs[i].Split(new string[]{"=="}, StringSplitOptions.RemoveEmptyEntries);

@@ -14,27 +14,29 @@ public class PGMessageBox : MonoBehaviour {
     public GameObject goOKButton, goCancelButton, goCloseButton;
     public Action Action_OKButton = null, Action_CancelButton = null;
     private bool isClosing = false;
+    private Tween outro;
 
     public void Setup(string Title, string Body, bool ShowOK, bool ShowCancel, bool ShowClose = true, string OKCaption = "OK", string CancelCaption = "Cancel", Action OKAction = null, Action CancelAction = null) {
+        tmTitle.text = Title;
         tmBody.text = Body;
         goOKButton.SetActive(ShowOK);
         goCancelButton.SetActive(ShowCancel);
+        goCloseButton.SetActive(ShowClose);
         
         tmOKButton.text  = OKCaption;
         tmCancelButton.text = CancelCaption;
 
-        Action_OKButton = OKAction;
-        Action_CancelButton = CancelAction;
-
-        // Close is appended after the caller's action, so that action runs first and the box then
-        // slides out. A null action leaves only Close.
-        Action_OKButton += delegate() {
+        // Close comes before the caller's action, so the box starts to slide out first and an
+        // action that shows another message keeps it. A null action leaves only Close.
+        Action_OKButton = delegate() {
             Close();
         };
+        Action_OKButton += OKAction;
 
-        Action_CancelButton += delegate() {
+        Action_CancelButton = delegate() {
             Close();
         };
+        Action_CancelButton += CancelAction;
 
         // OK is centred only when it is the sole button. In every other case it sits in the left
         // slot at -1.146.
@@ -47,6 +49,9 @@ public class PGMessageBox : MonoBehaviour {
     }
 
     public void Intro(AnimationCurve curve) {
+        // A box shown again while it slides out stays shown.
+        if (outro != null)
+            outro.Kill();
         isClosing = false;
         gameObject.SetActive(true);
 
@@ -63,7 +68,7 @@ public class PGMessageBox : MonoBehaviour {
             return;
 
         // The box drops to y -8 over 0.35s and then deactivates. Intro brings it back to y 0.
-        transform.DOLocalMoveY(-8f, 0.35f).SetEase(Ease.InBack).OnComplete(delegate() {
+        outro = transform.DOLocalMoveY(-8f, 0.35f).SetEase(Ease.InBack).OnComplete(delegate() {
             gameObject.SetActive(false);
         });
         PGMessageBoxManager.inst.Overlay_Outro();

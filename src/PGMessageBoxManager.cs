@@ -28,9 +28,14 @@ public class PGMessageBoxManager : MonoBehaviour {
         msgbox.Intro(WindowAnimIntroCurve);
     }
 
+    private Tween overlayOutro;
+
     public void Overlay_Intro() {
+        // A backdrop still fading out is taken over by this fade-in.
+        if (overlayOutro != null)
+            overlayOutro.Kill();
         Overlay.gameObject.SetActive(true);
-        Overlay.color.PGColorNewAlpha(0);
+        Overlay.color = Overlay.color.PGColorNewAlpha(0);
         // Fades the backdrop to 0.75 alpha over 0.5s.
         DOTween.ToAlpha(() => Overlay.color, x => Overlay.color = x, 0.75f, 0.5f);
     }
@@ -38,7 +43,7 @@ public class PGMessageBoxManager : MonoBehaviour {
     public void Overlay_Outro() {
         // The 0.25s delay keeps the backdrop visible while the box slides out. It deactivates
         // 0.75s after Outro.
-        DOTween.ToAlpha(() => Overlay.color, x => Overlay.color = x, 0f, 0.5f).SetDelay(0.25f).OnComplete(delegate() {
+        overlayOutro = DOTween.ToAlpha(() => Overlay.color, x => Overlay.color = x, 0f, 0.5f).SetDelay(0.25f).OnComplete(delegate() {
             Overlay.gameObject.SetActive(false);
         });
         

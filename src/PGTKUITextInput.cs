@@ -258,9 +258,9 @@ public class PGTKUITextInput : MonoBehaviour
 	    {
 		    if (ch == "\b"[0]) //removing chars if the user hits the backspace key
 		    {
-			    if (text.Length > 0)
+			    if (modifiedText.Length > 0)
 			    {
-				    modifiedText = text.Substring(0, text.Length - 1);
+				    modifiedText = modifiedText.Substring(0, modifiedText.Length - 1);
 				    changesMade = true;
 			    }
 		    }

@@ -19,6 +19,11 @@ public class PGTMProLocaleHelper : MonoBehaviour {
 		PGLocalization.inst.OnLanguageChange += OnLanguageChange;
 	}
 
+	void OnDestroy(){
+		if (PGLocalization.inst != null)
+			PGLocalization.inst.OnLanguageChange -= OnLanguageChange;
+	}
+
 	void OnLanguageChange( eLanguage lang ){
 		SetText( PGLocalization.inst.GetString(LocaleKey) );
 	}

@@ -45,6 +45,11 @@ public class SongTests : SceneTest
         Cmd("send PGFileManager OpenSaveDialog");
         Cmd("send SaveDialog SaveFile");
         Assert.StartsWith("MySong-", Assert.Single(Files()));
+
+        // Saved from the Examples tab, the song shows in My Songs, which takes the Examples' place.
+        Run(0.5f);
+        Assert.Equal("MySong", Assert.Single(PGFileManager.inst.SongsList).tmName.text);
+        Assert.False(Active("ExamplesWindow"));
     }
 
     [Fact]
@@ -161,6 +166,7 @@ public class SongTests : SceneTest
         Start(8);
         Cmd("send PGFileManager LoadOrnPreset 3");
         Cmd("send MenuManager CloseMenu");
+        Cmd("key R");
 
         Start(8);
 
@@ -225,6 +231,14 @@ public class SongTests : SceneTest
         Run(1);
         Cmd("key Escape");
         Assert.False(World.QuitRequested);
+
+        // An OK that shows another message leaves that one up, with its title.
+        PGMessageBoxManager.inst.ShowMessage("First", "One", true, false, true, "OK", "Cancel", () => PGMessageBoxManager.inst.ShowMessage("Second", "Two"));
+        Cmd("send MessageBox OKButton_Click");
+        Run(1);
+        Assert.True(Active("MessageBox") && Active("MessageOverlay"));
+        Assert.Equal("Second", Text("MessageTitle"));
+        Assert.Equal("Two", Text("MessageBody"));
     }
 
     [Fact]
