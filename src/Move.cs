@@ -47,8 +47,9 @@ public class Move : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Subscribes on every enable but unsubscribes only in OnDestroy, so each disable and
-		// re-enable adds another handler.
+		// The handler is taken off first, so a block enabled again holds it once and OnDestroy
+		// removes it; a disabled block still follows the note names.
+		MenuManager.inst.OnNoteNamesChange -= NoteNamesChange;
 		MenuManager.inst.OnNoteNamesChange += NoteNamesChange;
 	}
 

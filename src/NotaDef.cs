@@ -2629,7 +2629,7 @@ public class NotaDef : MonoBehaviour
                 Not[0].Assign(14,1,false,false);
 
                 Ciz[0].Off();
-                Ciz[1].Off();
+                Ciz[1].On();
                 Ciz[2].On();
                 Ciz[3].Off();
 

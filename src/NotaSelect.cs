@@ -33,6 +33,8 @@ public class NotaSelect : MonoBehaviour
         // label and never subscribe.
         if (Regist)
         {
+            // Taken off first, so enabling again never adds a second handler.
+            MenuManager.inst.OnNoteNamesChange -= NoteNamesChange;
             MenuManager.inst.OnNoteNamesChange += NoteNamesChange;
         }
     }

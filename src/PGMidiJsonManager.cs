@@ -76,6 +76,7 @@ public class gPGMidiNote {
         this.time = _time;
         this.duration = _duration;
         this.fingerID = _fingerID;
+        this.PluckID = pluck;
         this.FretID = _fret;
         this.gString = _gstring;
         this.TrackID = _trackID;
@@ -140,6 +141,7 @@ public class PGMidiJsonManager : MonoBehaviour {
     public bool aktif = false;
     public float translation;
     private string LastOpenedSong = null;
+    private string LastSongData = null;
     public tk2dUIScrollbar speedSlider;
     public TextMeshPro tmSpeed;
 
@@ -163,12 +165,12 @@ public class PGMidiJsonManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// LoadFromFile calls ResetSettings too, so the reset runs twice; scrolling is switched on
-    /// afterwards.
+    /// Builds the last loaded song again, whether it came from a file, the resources or a JSON
+    /// string; scrolling is switched on afterwards.
     /// </summary>
     public void RestartCurrentSong() {
         ResetSettings();
-        LoadFromFile(LastOpenedSong);
+        GeneratePrefabs(LastSongData);
         aktif = true;
     }
 
@@ -195,16 +197,17 @@ public class PGMidiJsonManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Skips ResetSettings, so Tracks keeps growing across calls while the old note objects are
-    /// destroyed.
+    /// Replaces the tracks and the scroll position, as LoadFromFile does.
     /// </summary>
     public void LoadFromJString(string jData) {
+        ResetSettings();
         GeneratePrefabs(jData); // notes are generated
     }
 
 
     void GeneratePrefabs(string jdata) {
         Container.PGDestroyAllChilds();
+        LastSongData = jdata;
 
         // The root must be a JSON object; bpm, beats, note and td are optional and keep earlier
         // values when absent.

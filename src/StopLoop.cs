@@ -25,7 +25,7 @@ public class StopLoop : MonoBehaviour
   			}
 			else
 			{
-				if(MenuManager.inst.TimelineChrds[0] == null)
+				if(MenuManager.inst.TimelineChrds.Count == 0 || MenuManager.inst.TimelineChrds[0] == null)
 					return;
 				
 				// Looping rewinds the content, timeline and strum marker to their start positions.

@@ -77,5 +77,12 @@ public class ChordTableTests : SceneTest
             Assert.Equal(n >= 96, NotaDef.inst.Sus.gameObject.activeSelf);
             if (n >= 96) Assert.Equal(p[1], NotaDef.inst.Sus.text);
         }
+
+        // The ledger lines follow the lowest note: G#sus2 starts on C's.
+        Func<string> ledger = () => string.Join(",", NotaDef.inst.Ciz.Select(c => c.transform.localPosition.z));
+        NotaDef.inst.AssignNote(0);
+        string c = ledger();
+        NotaDef.inst.AssignNote(85);
+        Assert.Equal(c, ledger());
     }
 }

@@ -60,6 +60,11 @@ public class PartsTests : SceneTest
         Cmd("send PGMidiJsonManager LoadFromJString {\"tracks\":[[" + Note + "]]}");
         Assert.Equal(1, m.Container.childCount);
         Assert.Equal(90, m.BPM);
+        Cmd("send PGMidiJsonManager RestartCurrentSong");
+        Run(1);
+        Assert.Equal(1, m.Container.childCount);
+        Assert.True(m.Container.localPosition.x < 0.5f);
+        Assert.Empty(World.Errors);
 
         Cmd("send PGMidiJsonManager LoadFromFile " + Path.Combine(DataPath, "none.json"));
         Assert.Equal(1, m.Container.childCount);
