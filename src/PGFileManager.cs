@@ -78,7 +78,8 @@ public class PGFileManager : MonoBehaviour
     bool switchInProg = false;
 	public void ChangeMode(int r)
 	{
-		// A switch is already pending, so this tab press is dropped before the tabs change.
+		// A switch is already pending, so this tab press is dropped before the tabs change. The
+		// delayed callback in SectionChanged resets the flag.
 		if (switchInProg) {
 			return;
 		}
@@ -92,10 +93,6 @@ public class PGFileManager : MonoBehaviour
 		{
 		case 0:
 
-			// The delayed callback in SectionChanged resets the flag.
-			if (switchInProg) {
-				return;
-			}
 			switchInProg = true;
 
 			ActiveWindow = eSongItemOwner.Examples;
@@ -105,9 +102,6 @@ public class PGFileManager : MonoBehaviour
 			break;
 		case 1:
 
-			if (switchInProg) {
-				return;
-			}
 			switchInProg = true;
 			
 			ActiveWindow = eSongItemOwner.MySongs;

@@ -140,7 +140,6 @@ public class PGMidiJsonManager : MonoBehaviour {
     public float speed = 0.5f; // speed of the notes
     public bool aktif = false;
     public float translation;
-    private string LastOpenedSong = null;
     private string LastSongData = null;
     public tk2dUIScrollbar speedSlider;
     public TextMeshPro tmSpeed;
@@ -188,8 +187,6 @@ public class PGMidiJsonManager : MonoBehaviour {
     /// </summary>
     public void LoadFromFile(string filePath) {
         ResetSettings();
-
-        LastOpenedSong = filePath;
 
         // Reads from disk, so a missing path throws before any existing notes are destroyed.
         string contents = File.ReadAllText(filePath);
