@@ -52,7 +52,10 @@ public class PGFretZealot : MonoBehaviour
         get
         {
             if (_fzPlugin == null)
+            {
                 Debug.Log("_fzPlugin is null");
+                return false;
+            }
             return _fzPlugin.Call<bool>("isBluetoothOn");
         }
     }
