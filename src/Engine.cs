@@ -898,7 +898,7 @@ public class Engine : MonoBehaviour
             TutorialContent.PGDestroyAllChilds();
             AppConfig.inst.Tutorials.PGEach((tut) =>
             {
-                GameObject go = Instantiate(pfTutorialItem) as GameObject;
+                GameObject go = Instantiate(pfTutorialItem);
                 go.transform.SetParent(TutorialContent);
                 go.transform.PGSetLocalPos(CurrX, 0.19f, -0.94f);
                 CurrX += StepX;

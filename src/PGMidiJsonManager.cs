@@ -266,7 +266,7 @@ public class PGMidiJsonManager : MonoBehaviour {
     }
 
     void CreatePrefab(gPGMidiNote mNote, int track, int id) {
-        GameObject noteObj = (GameObject)Instantiate(pfNote);
+        GameObject noteObj = Instantiate(pfNote);
         PGMidiNoteBehaviour noteBh = noteObj.GetComponent<PGMidiNoteBehaviour>();
         noteBh.Owner = this;
         // Width is duration × pixelPerMeter × scaleFactor, e.g. 0.5 × 100 × 1 = 50.

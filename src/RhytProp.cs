@@ -35,7 +35,7 @@ public class RhytProp : MonoBehaviour
 		Uz.Rkac = Kac;
 		// Uzatici's local z is the length, and the bar's z scale is the world distance from
 		// BuyukParent to it.
-		Uz.Uzatici.localPosition = new Vector3(Uz.Uzatici.localPosition.x, Uz.Uzatici.localPosition.y,(float) Kac);
+		Uz.Uzatici.localPosition = new Vector3(Uz.Uzatici.localPosition.x, Uz.Uzatici.localPosition.y,Kac);
 		Uz.GoParent.localScale = new Vector3(1,0.1f,Uz.Uzatici.position.x - Uz.BuyukParent.position.x);
 		Uz.RiffName.localPosition = new Vector3(1.2f,0.05f,Uz.GoParent.localScale.z / 2);
 	}
