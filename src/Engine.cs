@@ -773,8 +773,7 @@ public class Engine : MonoBehaviour
 
     void LastChord()
     {
-        int tmpC = MenuManager.inst.TimelineChrds.Count - 1;
-        SetChord(tmpC);
+        SetChord(MenuManager.inst.TimelineChrds.Count - 1);
     }
 
     void FirstChord()

@@ -40,8 +40,7 @@ public class Hareket : MonoBehaviour
         // 100 gives (0.625 - 0.25) / 0.75 = 0.5.
         Scr.Value = (Tempo / 160f - 0.25f) / 0.75f;
         UpdateSp();
-        float Lst = Tb.position.x;
-        DefaultT.position = new Vector3(Lst, DefaultT.position.y, DefaultT.position.z);
+        DefaultT.position = new Vector3(Tb.position.x, DefaultT.position.y, DefaultT.position.z);
     }
 
     public void UpdateSp()

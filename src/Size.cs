@@ -26,9 +26,8 @@ public class Size : MonoBehaviour
 	 	 
  		Vector3 curScreen = new Vector3(Input.mousePosition.x - BuyukParent.position.x, Input.mousePosition.y, screenPoint.z);
 		Vector3 curPosition = CamEngine.inst.TkCam.ScreenToWorldPoint(curScreen);
-		float pz = curPosition.x ;
 	  
-			Uzatici.position = new Vector3(pz, Uzatici.position.y, curPosition.z);   
+			Uzatici.position = new Vector3(curPosition.x, Uzatici.position.y, curPosition.z);   
  			// Snaps length to a multiple of Rkac, clamped between Rkac and 64, e.g. Rkac 4 and z
  			// 10.3 gives 12.
  			Uzatici.localPosition  = new Vector3(Uzatici.localPosition.x, Uzatici.localPosition.y, Mathf.Clamp(Mathf.Round(Uzatici.localPosition.z / Rkac) * Rkac, Rkac, 64));			
