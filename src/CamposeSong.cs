@@ -3,7 +3,7 @@ using UnityEngine;
 public class CamposeSong : MonoBehaviour {
 
 	public GameObject[] Pages ;
-	bool d ;
+	bool EditAcik ;
 	public GameObject UstGrad ;
 	public int TmpP ;
 
@@ -13,9 +13,9 @@ public class CamposeSong : MonoBehaviour {
 	public void Bas () {
 
 
-		// When d is false the song page is shown; when true the edit page is shown.
-		d = !d;
-		if (!d) {
+		// When EditAcik is false the song page is shown; when true the edit page is shown.
+		EditAcik = !EditAcik;
+		if (!EditAcik) {
 			SongB.color = MenuManager.inst.ButColorAkt ;
 			EditB.color =  MenuManager.inst.ButColorPas;
 
@@ -24,8 +24,8 @@ public class CamposeSong : MonoBehaviour {
 			EditB.color =  MenuManager.inst.ButColorAkt ;
 		}
 
-		Pages [0].SetActive (!d);
-		if (!d) {
+		Pages [0].SetActive (!EditAcik);
+		if (!EditAcik) {
 			// EditType is saved on the way to the song page and restored on the way back; Pinf 4
 			// marks the song page.
 			TmpP = MenuManager.inst.EditType ;
@@ -35,17 +35,17 @@ public class CamposeSong : MonoBehaviour {
 			MenuManager.inst.EditType = TmpP ;
 			MenuManager.inst.Pinf = MenuManager.inst.EditType;
 		}
-		Pages [1].SetActive (d);
-		MenuManager.inst.RemoveButton.SetActive (d);
-		PGFileManager.inst.CreateNewSong.SetActive (d);
+		Pages [1].SetActive (EditAcik);
+		MenuManager.inst.RemoveButton.SetActive (EditAcik);
+		PGFileManager.inst.CreateNewSong.SetActive (EditAcik);
 
-		PGFileManager.inst.SongEklePar.SetActive (!d);
+		PGFileManager.inst.SongEklePar.SetActive (!EditAcik);
 		// The check reads EditType after it has been restored, so InsSilPar changes only for edit
 		// type 0.
 		if (MenuManager.inst.EditType == 0) {
-			MenuManager.inst.InsSilPar.SetActive (d);
+			MenuManager.inst.InsSilPar.SetActive (EditAcik);
 		}
-		UstGrad.SetActive (!d);
+		UstGrad.SetActive (!EditAcik);
 
         MenuManager.inst.RhtBarAdjust(MenuManager.inst.Pinf);
     }

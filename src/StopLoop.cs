@@ -29,9 +29,9 @@ public class StopLoop : MonoBehaviour
 					return;
 				
 				// Looping rewinds the content, timeline and strum marker to their start positions.
-				float EndZ = -0.54f;
+				float StartX = -0.54f;
 			 	MenuManager.inst.Content.localPosition = new Vector3(0, MenuManager.inst.Content.transform.localPosition.y, MenuManager.inst.Content.transform.localPosition.z);
-				MenuManager.inst.Tl.transform.localPosition = new Vector3(EndZ, transform.localPosition.y, transform.localPosition.z);	
+				MenuManager.inst.Tl.transform.localPosition = new Vector3(StartX, transform.localPosition.y, transform.localPosition.z);	
 			 	 MenuManager.inst.StArPar.localPosition = new Vector3(0,0.42f,-0.6f);
       		}
 		}
