@@ -18,8 +18,7 @@ public class PGTimeManager : MonoBehaviour
             if (!isUpdated)
                 _D.Log("PGTimeManager -> Server time is not sync'ed yet!!!");
 
-            long res = Convert.ToInt64(ServerTime + Mathf.RoundToInt(Time.realtimeSinceStartup - LastSTimeUpdate));
-            return res;
+            return Convert.ToInt64(ServerTime + Mathf.RoundToInt(Time.realtimeSinceStartup - LastSTimeUpdate));
         }
     }
 
@@ -37,8 +36,7 @@ public class PGTimeManager : MonoBehaviour
         if (kalanSure <= 0)
             kalanSure = 0;
 
-        var _ts = TimeSpan.FromSeconds(kalanSure);
-        return _ts;
+        return TimeSpan.FromSeconds(kalanSure);
     }
 
     void Awake()

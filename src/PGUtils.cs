@@ -210,8 +210,7 @@ public static class PGUtils {
     /// <returns>The random string.</returns>
     /// <param name="cnt">Count</param>
     public static string GetRandomAllAlphaNumerics(int cnt = 10) {
-        string generatedNumbers = GetRandomWithCharSet(cnt, "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789");
-        return generatedNumbers;
+        return GetRandomWithCharSet(cnt, "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789");
     }
 
     /// <summary>
@@ -222,8 +221,7 @@ public static class PGUtils {
     /// <returns>The random hex number.</returns>
     /// <param name="cnt">Count</param>
     public static string GetRandomHexNumber(int cnt = 10) {
-        string generatedNumbers = GetRandomWithCharSet(cnt, "ABCDE0123456789");
-        return generatedNumbers;
+        return GetRandomWithCharSet(cnt, "ABCDE0123456789");
     }
 
     /// <summary>
@@ -232,8 +230,7 @@ public static class PGUtils {
     /// 
     /// </summary>
     public static string GetRandomNumber(int cnt = 10) {
-        string generatedNumbers = GetRandomWithCharSet(cnt, "0123456789");
-        return generatedNumbers;
+        return GetRandomWithCharSet(cnt, "0123456789");
     }
 
     /// <summary>

@@ -417,10 +417,8 @@ public class PWS : MonoBehaviour
     {
         var buf = new StringBuilder();
         var alpabeat = new Regex("[A-Za-z]");
-        char c;
-        foreach (char s in input)
+        foreach (char c in input)
         {
-            c = s;
             if (alpabeat.IsMatch(c.ToString()))
             {
                 // Shifts letters 13 places and keeps case, e.g. 'A' (65) gives (65-52)%26+0+65 =
@@ -454,14 +452,12 @@ public class PWS : MonoBehaviour
 
     public string GetMusicianURL(string photoLink)
     {
-        var url = string.Format("{0}/imgs/_musicians/{1}.png", PWSServerUrl, photoLink);
-        return url;
+        return string.Format("{0}/imgs/_musicians/{1}.png", PWSServerUrl, photoLink);
     }
 
     public string GetNewsImageUrl(string key)
     {
-        var url = string.Format("{0}/imgs/_news/{1}.png", PWSServerUrl, key);
-        return url;
+        return string.Format("{0}/imgs/_news/{1}.png", PWSServerUrl, key);
     }
 }
 

@@ -110,8 +110,8 @@ public class PolyAnalytics : MonoBehaviour
 	public string OSName
 	{
 		get
-        {     string os = "Android"; 
-			return os;
+        {
+			return "Android";
         }
 	}
 
