@@ -55,8 +55,8 @@ public class PGNewsBox : MonoBehaviour
 	{
 		if (LastNews.Link.StartsWith("g3d://"))
 		{
-			var url = System.Convert.ToInt32(LastNews.Link.Replace("g3d://",string.Empty));
-			MenuManager.inst.HandleG3DUrl(url);
+			var id = System.Convert.ToInt32(LastNews.Link.Replace("g3d://",string.Empty));
+			MenuManager.inst.HandleG3DUrl(id);
 		}
 		else
 		{

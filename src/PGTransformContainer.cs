@@ -33,7 +33,7 @@ public class PGTransformContainer : MonoBehaviour
 
             for (int j = 0; j < size; j++)
             {
-                var item = (GameObject)Instantiate(pfItem);
+                var item = Instantiate(pfItem);
                 item.transform.PGSetParent(ContainerParent);
                 item.transform.PGResetPosition();
 
@@ -84,8 +84,8 @@ public class PGTransformContainer : MonoBehaviour
         {
             // Even count: the centre falls between two dots, e.g. 4 dots with width 0.4 and space
             // 0.1 give 1.0 - 0.25 = 0.75, so x runs from -0.75 to 0.75.
-            float res1 = count / 2.0f;
-            halfPos = (itemSpace + itemWidth) * res1 - (halfSpace + halfWidth);
+            float halfCount = count / 2.0f;
+            halfPos = (itemSpace + itemWidth) * halfCount - (halfSpace + halfWidth);
         }
 
         float currX = -halfPos;
