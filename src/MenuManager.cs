@@ -1268,7 +1268,7 @@ public class MenuManager : MonoBehaviour
             }
         });
         Invoke("CheckTime",1f);
-        Vector3 abc = HedKil[Kil].transform.position;
+        Vector3 hedKilPos = HedKil[Kil].transform.position;
     }
     /// <summary>
     /// Below level 25, this shows the next lock and makes it the target. It is only coloured active
@@ -1456,9 +1456,9 @@ public class MenuManager : MonoBehaviour
     /// </summary>
     public void MoveToPosition(float _pos)
     {
-        float barong = Scroll.ContentLength - Scroll.VisibleAreaLength;
+        float scrollRange = Scroll.ContentLength - Scroll.VisibleAreaLength;
 
-        float percent = Mathf.Clamp01((1f / barong) * (_pos));
+        float percent = Mathf.Clamp01((1f / scrollRange) * (_pos));
 
         DOTween.To(() => Scroll.Value, x => Scroll.Value = x, percent, 0.5f);
     }
@@ -1973,9 +1973,9 @@ public class MenuManager : MonoBehaviour
         u++;
         
         AkorPref = Instantiate(TimeAkor);
-        Move aascvv = AkorPref.GetComponent<Move>();
-        aascvv.Uid = u;
-        aascvv.Gr = true;
+        Move yeniAkor = AkorPref.GetComponent<Move>();
+        yeniAkor.Uid = u;
+        yeniAkor.Gr = true;
         if (!isRest)
         {
             if (SecNoteAcc == "{")
@@ -1983,10 +1983,10 @@ public class MenuManager : MonoBehaviour
                 SecNoteAcc = "#";
             }
             string Name = SecNote + SecNoteAcc + SecNote1;
-            aascvv.Nota = SecNote;
-            aascvv.Acc = SecNoteAcc;
-            aascvv.Ntype = SecNote1;
-            aascvv.ChrID = GetArrayID(Name);
+            yeniAkor.Nota = SecNote;
+            yeniAkor.Acc = SecNoteAcc;
+            yeniAkor.Ntype = SecNote1;
+            yeniAkor.ChrID = GetArrayID(Name);
         }
         else
         {
@@ -2007,23 +2007,23 @@ public class MenuManager : MonoBehaviour
                     restvalue = ">";
                     break;
             }                        
-            aascvv.Nota = restvalue;
-            aascvv.isSus = true;            
-            aascvv.ChrID = GetArrayID(restvalue, true);
+            yeniAkor.Nota = restvalue;
+            yeniAkor.isSus = true;            
+            yeniAkor.ChrID = GetArrayID(restvalue, true);
         }
-        aascvv.NotRes = Sresol;
+        yeniAkor.NotRes = Sresol;
         AkorPref.transform.parent = Co;
         AkorPref.transform.localScale = new Vector3(1, 1, 1);
         if (Gc.Count == 0)
         {
             Co.localPosition = new Vector3(0f, Co.transform.localPosition.y, Co.transform.localPosition.z);
             AkorPref.transform.localPosition = new Vector3(0f, 0.4f, -0.6f);
-            Gc.Add(aascvv);
+            Gc.Add(yeniAkor);
         }
         else
         {
             AkorPref.transform.localPosition = new Vector3(Gc[Gc.Count - 1].transform.localPosition.x + Gc[Gc.Count - 1].NotRes, 0.4f, -0.6f);
-            Gc.Add(aascvv);
+            Gc.Add(yeniAkor);
         }
         float X = Co.localPosition.x;
         Agr[SlcGr].Toplam += Sresol;
@@ -2042,7 +2042,7 @@ public class MenuManager : MonoBehaviour
         {
             Agr[SlcGr].SilBut.SetActive(false);
         }
-        TmpCarp = aascvv.NotRes;
+        TmpCarp = yeniAkor.NotRes;
     }
 
     /// <summary>
@@ -2098,33 +2098,33 @@ public class MenuManager : MonoBehaviour
             Chords Sert = Engine.inst.akorlar[akorID];
           u++;
             AkorPref = Instantiate(TimeAkor);
-            Move aascvv = AkorPref.GetComponent<Move>();
-            aascvv.Pasif();
-            aascvv.Uid = u;
-            aascvv.NotRes = noteRes;
-            aascvv.isSus = susmu;
+            Move yeniAkor = AkorPref.GetComponent<Move>();
+            yeniAkor.Pasif();
+            yeniAkor.Uid = u;
+            yeniAkor.NotRes = noteRes;
+            yeniAkor.isSus = susmu;
             string Name = SecNote + SecNoteAcc + SecNote1;
-            aascvv.Nota = Sert.noteopt.AkorNota;
-            aascvv.Acc = Sert.noteopt.NotaAcc;
-            aascvv.Ntype = string.Empty;
-            aascvv.ChrID = akorID;
+            yeniAkor.Nota = Sert.noteopt.AkorNota;
+            yeniAkor.Acc = Sert.noteopt.NotaAcc;
+            yeniAkor.Ntype = string.Empty;
+            yeniAkor.ChrID = akorID;
             AkorPref.transform.parent = Content;
             AkorPref.transform.localScale = new Vector3(1, 1, 1);
             if (TimelineChrds.Count == 0)
             {
                 AkorPref.transform.localPosition = new Vector3(0f, 0.4f, -0.6f);
-                TimelineChrds.Add(aascvv);
-                TmpM = aascvv;
-                aascvv.Bas(true);
+                TimelineChrds.Add(yeniAkor);
+                TmpM = yeniAkor;
+                yeniAkor.Bas(true);
             }else if (InsID == -5)
             {
                 AkorPref.transform.localPosition = new Vector3(TimelineChrds[TimelineChrds.Count - 1].transform.localPosition.x + TimelineChrds[TimelineChrds.Count - 1].NotRes, 0.4f, -0.6f);
-                aascvv.Aktif();
+                yeniAkor.Aktif();
                 if(TmpM != null)
                    TmpM.Pasif();
-                TimelineChrds.Add(aascvv);
-                TmpM = aascvv;;
-                aascvv.Bas(true);
+                TimelineChrds.Add(yeniAkor);
+                TmpM = yeniAkor;;
+                yeniAkor.Bas(true);
             }
             else
             {
@@ -2137,21 +2137,21 @@ public class MenuManager : MonoBehaviour
                 {
                     AkorPref.transform.localPosition = new Vector3(TimelineChrds[0].transform.localPosition.x + TimelineChrds[0].NotRes, 0.4f, -0.6f);
                 }
-                aascvv.Aktif();
+                yeniAkor.Aktif();
 
                 if(TmpM != null)
                    TmpM.Pasif();
-                TimelineChrds.Insert(ID, aascvv);
-                TmpM = aascvv;;
-                aascvv.Bas(true);
+                TimelineChrds.Insert(ID, yeniAkor);
+                TmpM = yeniAkor;;
+                yeniAkor.Bas(true);
             }
 
             if (MenuAcik)
             {
                 Insert.gameObject.SetActive(true);
-                Insert.transform.localPosition = new Vector3(aascvv.transform.localPosition.x + aascvv.NotRes - (0.19f), Insert.transform.localPosition.y, Insert.transform.localPosition.z);
+                Insert.transform.localPosition = new Vector3(yeniAkor.transform.localPosition.x + yeniAkor.NotRes - (0.19f), Insert.transform.localPosition.y, Insert.transform.localPosition.z);
             }
-           TmpCarp = aascvv.NotRes;
+           TmpCarp = yeniAkor.NotRes;
             Recalculate(true);
             Invoke("EndOturt", 0.6f);
 
@@ -2191,9 +2191,9 @@ public class MenuManager : MonoBehaviour
         NotSil.localPosition = new Vector3(0,-10,0);
         u++;
         AkorPref = Instantiate(TimeAkor);
-        Move aascvv = AkorPref.GetComponent<Move>();
-        aascvv.Aktif();
-        aascvv.Uid = u;
+        Move yeniAkor = AkorPref.GetComponent<Move>();
+        yeniAkor.Aktif();
+        yeniAkor.Uid = u;
         // The chord name is note + accidental + type, and it must match an animName exactly or
         // ChrID becomes -1.
         if (!isRest)
@@ -2203,10 +2203,10 @@ public class MenuManager : MonoBehaviour
                 SecNoteAcc = "#";
             }
             string Name = SecNote + SecNoteAcc + SecNote1;
-            aascvv.Nota = SecNote;
-            aascvv.Acc = SecNoteAcc;
-            aascvv.Ntype = SecNote1;
-            aascvv.ChrID = GetArrayID(Name);
+            yeniAkor.Nota = SecNote;
+            yeniAkor.Acc = SecNoteAcc;
+            yeniAkor.Ntype = SecNote1;
+            yeniAkor.ChrID = GetArrayID(Name);
         }
         else
         {
@@ -2228,29 +2228,29 @@ public class MenuManager : MonoBehaviour
                     break;
             }
 
-            aascvv.Nota = restvalue;
-            aascvv.isSus = true;
-            aascvv.ChrID = GetArrayID(restvalue, true);
+            yeniAkor.Nota = restvalue;
+            yeniAkor.isSus = true;
+            yeniAkor.ChrID = GetArrayID(restvalue, true);
         }
-        aascvv.NotRes = Sresol;
+        yeniAkor.NotRes = Sresol;
         AkorPref.transform.parent = Content;
         AkorPref.transform.localScale = new Vector3(1, 1, 1);
         if (TimelineChrds.Count == 0)
         {
             AkorPref.transform.localPosition = new Vector3(0f, 0.4f, -0.6f);
-            TimelineChrds.Add(aascvv);
-            TmpM = aascvv;
-            aascvv.Bas(true);
+            TimelineChrds.Add(yeniAkor);
+            TmpM = yeniAkor;
+            yeniAkor.Bas(true);
         }
         else if(InsID == -5)
         {
             AkorPref.transform.localPosition = new Vector3(TimelineChrds[TimelineChrds.Count - 1].transform.localPosition.x + TimelineChrds[TimelineChrds.Count - 1].NotRes, 0.4f, -0.6f);
-            aascvv.Aktif();
+            yeniAkor.Aktif();
             if(TmpM != null)
                TmpM.Pasif();
-            TimelineChrds.Add(aascvv);
-            TmpM = aascvv;
-            aascvv.Bas(true);
+            TimelineChrds.Add(yeniAkor);
+            TmpM = yeniAkor;
+            yeniAkor.Bas(true);
         }
         else
         {
@@ -2265,12 +2265,12 @@ public class MenuManager : MonoBehaviour
             {
                 AkorPref.transform.localPosition = new Vector3(TimelineChrds[0].transform.localPosition.x + TimelineChrds[0].NotRes, 0.4f, -0.6f);
             }
-            aascvv.Aktif();
+            yeniAkor.Aktif();
             if(TmpM!=null)
                TmpM.Pasif();
-            TimelineChrds.Insert(ID, aascvv);
-            TmpM = aascvv;
-            aascvv.Bas(true);
+            TimelineChrds.Insert(ID, yeniAkor);
+            TmpM = yeniAkor;
+            yeniAkor.Bas(true);
         }
 
         // The insert marker sits just before the new chord's right edge (x + NotRes - 0.19), but
@@ -2278,9 +2278,9 @@ public class MenuManager : MonoBehaviour
         if (MenuAcik)
         {
             Insert.gameObject.SetActive(true);
-            Insert.transform.localPosition = new Vector3(aascvv.transform.localPosition.x + aascvv.NotRes - (0.19f), Insert.transform.localPosition.y, Insert.transform.localPosition.z);
+            Insert.transform.localPosition = new Vector3(yeniAkor.transform.localPosition.x + yeniAkor.NotRes - (0.19f), Insert.transform.localPosition.y, Insert.transform.localPosition.z);
         }
-        TmpCarp = aascvv.NotRes;
+        TmpCarp = yeniAkor.NotRes;
         Recalculate(true);
         Invoke("EndOturt", 0.6f);
 
@@ -2309,15 +2309,15 @@ public class MenuManager : MonoBehaviour
             Chords Sert = Engine.inst.akorlar[akorID];
             u++;
             AkorPref = Instantiate(TimeAkor);
-            Move aascvv = AkorPref.GetComponent<Move>();
-            aascvv.Pasif();
-            aascvv.Uid = u;
-            aascvv.NotRes = noteRes;
-            aascvv.Nota = Sert.noteopt.AkorNota;
-            aascvv.isSus = (akorID > 95) && akorID < 100;
-            aascvv.Acc = Sert.noteopt.NotaAcc;
-            aascvv.Ntype = string.Empty;
-            aascvv.ChrID = akorID;
+            Move yeniAkor = AkorPref.GetComponent<Move>();
+            yeniAkor.Pasif();
+            yeniAkor.Uid = u;
+            yeniAkor.NotRes = noteRes;
+            yeniAkor.Nota = Sert.noteopt.AkorNota;
+            yeniAkor.isSus = (akorID > 95) && akorID < 100;
+            yeniAkor.Acc = Sert.noteopt.NotaAcc;
+            yeniAkor.Ntype = string.Empty;
+            yeniAkor.ChrID = akorID;
             AkorPref.transform.parent = Content;
             AkorPref.transform.localScale = new Vector3(1, 1, 1);
             if (TimelineChrds.Count == 0)
@@ -2328,8 +2328,8 @@ public class MenuManager : MonoBehaviour
             {
                 AkorPref.transform.localPosition = new Vector3(TimelineChrds[TimelineChrds.Count - 1].transform.localPosition.x + TimelineChrds[TimelineChrds.Count - 1].NotRes - (0.19f), 0.4f, -0.6f);
             }
-            TimelineChrds.Add(aascvv);
-            TmpM = aascvv;
+            TimelineChrds.Add(yeniAkor);
+            TmpM = yeniAkor;
             if (reCalc)
             {
                 Recalculate(true);
@@ -2342,7 +2342,7 @@ public class MenuManager : MonoBehaviour
             EndPoint.localPosition = new Vector3(TimelineChrds[TimelineChrds.Count - 1].transform.localPosition.x + TimelineChrds[TimelineChrds.Count - 1].NotRes, 0f, -1f);
             if (TimelineChrds.Count > 5 && InsID == -5 && MenuAcik)
                 Invoke("Yerles", 0.3f);
-            return aascvv;
+            return yeniAkor;
         }
         return null;
     }
@@ -2920,8 +2920,8 @@ public class MenuManager : MonoBehaviour
                         Later.text = _L.GetString("GETCHORD");
                         SinMesaj.text = _L.GetString("ALLCORRECT") + "\n" + _L.GetString("NEWCHORD");
                         Prize.Play();
-                        int pwel = UnityEngine.Random.Range(0, 2);
-                        if (pwel == 0)
+                        int titleChoice = UnityEngine.Random.Range(0, 2);
+                        if (titleChoice == 0)
                         {
                             SinTitle.text = _L.GetString("PERFECT");
                         }
