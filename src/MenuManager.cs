@@ -1357,9 +1357,9 @@ public class MenuManager : MonoBehaviour
         RhtBarAdjust(Pinf);
         StrGuid.gameObject.SetActive(false);
         OklarPassive();
-        float Width = UnityEngine.Screen.height;
-        float Height = UnityEngine.Screen.width;
-        float Oran = Height / Width;
+        float Height = UnityEngine.Screen.height;
+        float Width = UnityEngine.Screen.width;
+        float Oran = Width / Height;
         PlayFalse();
 
         Gest.Mask = 1f;

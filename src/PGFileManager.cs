@@ -225,8 +225,8 @@ public class PGFileManager : MonoBehaviour
             string str_final = string.Empty;
             for (int i = 0; i < 5; i++)
             {
-                int _a = UnityEngine.Random.Range(0, str.Length);
-                str_final += str[_a];
+                int charIndex = UnityEngine.Random.Range(0, str.Length);
+                str_final += str[charIndex];
             }
 
             // The result is "-" + 5 random letters or digits + "_" + Unix seconds + ".bcs".

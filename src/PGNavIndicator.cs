@@ -20,10 +20,10 @@ public class PGNavIndicator : MonoBehaviour
 
     public void ScrollOnChange(tk2dUIScrollableArea scroll)
     {
-        float contentYPos = scroll.contentContainer.transform.localPosition.x;
+        float contentXPos = scroll.contentContainer.transform.localPosition.x;
 
         // The x offset is used, with each page 6 units wide; e.g. x = -13 rounds to page 2.
-        var porsyon = Mathf.RoundToInt(Mathf.Abs(contentYPos) / 6f);
+        var porsyon = Mathf.RoundToInt(Mathf.Abs(contentXPos) / 6f);
 
         if (porsyon < NavItems.Count)
         {
