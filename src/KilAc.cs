@@ -28,7 +28,7 @@ public class KilAc : MonoBehaviour
         if (Basari > 0)
         {
             // Builds the score text, for example 7 gives "7/10".
-            Sisaret.text = Basari + "/10".ToString();
+            Sisaret.text = Basari + "/10";
         }
         // The bar is shown only for 6 and above, widening by about 20 units per point. Below 6 it
         // is not touched here.

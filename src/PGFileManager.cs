@@ -245,8 +245,7 @@ public class PGFileManager : MonoBehaviour
 
     public string DateTimeAsFilename()
     {
-		string str = "Song_" + DateTime.Now.ToString("HHmm_ddMMyyyy");
-        return str;
+		return "Song_" + DateTime.Now.ToString("HHmm_ddMMyyyy");
     }
 
     /// <summary>
@@ -278,7 +277,7 @@ public class PGFileManager : MonoBehaviour
 	/// <param name="pos">Position.</param>
 	public GameObject CreateNewSongItem(Transform content, Vector3 pos, bool mySongs = false)
 	{
-        GameObject songItem = Instantiate(pfMySongItem) as GameObject;
+        GameObject songItem = Instantiate(pfMySongItem);
         songItem.transform.SetParent(content);
         songItem.transform.PGSetLocalPos(pos);
 		return songItem;
@@ -741,8 +740,7 @@ public class PGFileManager : MonoBehaviour
 				dataObject.Add("ArpType", MenuManager.inst.ArpTyp);
             }
 
-            string serialized = Json.Serialize(dataObject);
-			return serialized;
+			return Json.Serialize(dataObject);
         }
         // Without chords there is nothing to save. OpenSaveDialog refuses to open in that case.
         return string.Empty;

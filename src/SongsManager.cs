@@ -33,7 +33,7 @@ public class SongsManager : MonoBehaviour
 	{
 		// Ids start at 1 and are never reused after deletion.
 		LastUi++;
-		SongButPref = (GameObject)Instantiate(SongBut);
+		SongButPref = Instantiate(SongBut);
 		SongsExamples SeRef = SongButPref.GetComponent<SongsExamples>();
 		SeRef.UniqID = LastUi;
 		SeRef.Isim.text = "Example "+ LastUi;
