@@ -95,15 +95,15 @@ public class Engine : MonoBehaviour
             // skipped in that case.
             if (bgTime != null)
             {
-                var r = DateTime.Now - bgTime.Value;
+                var inBackground = DateTime.Now - bgTime.Value;
 
                 // A refresh is sent only after more than 3 minutes in the background and more than
                 // 1 minute since the last server reply, e.g. 5 minutes away and 2 minutes since
                 // the last reply triggers one.
-                if (r.TotalMinutes > 3)
+                if (inBackground.TotalMinutes > 3)
                 {
-                    var lm = DateTime.Now - lastUpdate.Value;
-                    if (lm.TotalMinutes > 1)
+                    var sinceUpdate = DateTime.Now - lastUpdate.Value;
+                    if (sinceUpdate.TotalMinutes > 1)
                     {
                         // Passing false skips the musician block, so a resume never replaces the
                         // musician shown at launch.
