@@ -1607,17 +1607,17 @@ public class MenuManager : MonoBehaviour
     {
         for (int i = 0; i < Engine.inst.akorlar.Length; i++)
         {
-            Chords sert = Engine.inst.akorlar[i];
+            Chords akor = Engine.inst.akorlar[i];
             if (!_isRest)
             {
-                if (sert.animName == Ad)
+                if (akor.animName == Ad)
                 {
                     return i;
                 }
             }
             else
             {
-                if (sert.noteopt.AkorNota == Ad)
+                if (akor.noteopt.AkorNota == Ad)
                 {
                     return i;
                 }
@@ -2753,10 +2753,10 @@ public class MenuManager : MonoBehaviour
         // least four distinct IDs or this loop cannot finish. Cevap must have at least four slots.
         while (Cevaplar.Count < 4)
         {
-            int itot = UnityEngine.Random.Range(0, SoruHavuzu.Count);
-            int ival = SoruHavuzu[itot];
-            if (!Cevaplar.Contains(ival)) {
-                Cevaplar.Add(ival);
+            int havuzIndex = UnityEngine.Random.Range(0, SoruHavuzu.Count);
+            int adayID = SoruHavuzu[havuzIndex];
+            if (!Cevaplar.Contains(adayID)) {
+                Cevaplar.Add(adayID);
             }else{
                 continue;
             }

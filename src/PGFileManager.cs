@@ -455,16 +455,16 @@ public class PGFileManager : MonoBehaviour
                 //Kind of RhytPatern 
                 string strPatt = ((List<object>)r)[0].ToString();
 
-                //Tempo
+                //Length, in blocks
                 int kac = Convert.ToInt32(((List<object>)r)[1].ToString());
 
-                //DifString before post-manipulation
-                string difStr = ((List<object>)r)[2].ToString();
+                //Name shown on the block
+                string isim = ((List<object>)r)[2].ToString();
 
-                //Difficulty 
-                int dif = Convert.ToInt32(((List<object>)r)[3].ToString());
+                //0 = Str , 1 = Arp
+                int tip = Convert.ToInt32(((List<object>)r)[3].ToString());
 
-                MenuManager.inst.RhytmEkleByPatern(strPatt, kac, difStr, dif);
+                MenuManager.inst.RhytmEkleByPatern(strPatt, kac, isim, tip);
             });
 
         }
