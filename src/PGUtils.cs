@@ -93,15 +93,15 @@ public static class PGUtils {
         
         int SECRET = 111 ;
         StringBuilder toEncode = new StringBuilder (s); 
-        StringBuilder toEncode2 = new StringBuilder( s.Length );
+        StringBuilder result = new StringBuilder( s.Length );
         
         for (int i = 0 ; i < s.Length ; i++ ) {
             char ch = toEncode[ i ]; 
-            ch = (char)((int)ch ^ SECRET); 
-            toEncode2.Append( ch ) ;    
+            ch = (char)(ch ^ SECRET); 
+            result.Append( ch ) ;    
         }
         
-        return toEncode2.ToString(); 
+        return result.ToString(); 
     }
 
     /// <summary>
